@@ -1,5 +1,3 @@
-using PackLibrary.NetConf;
-using PackLibrary.ObjectModel;
 
 namespace PackLibrary.Access
 {

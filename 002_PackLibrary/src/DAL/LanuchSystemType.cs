@@ -1,4 +1,3 @@
-using PackLibrary.PackBoxSystem;
 
 namespace PackLibrary.DAL
 {
