@@ -1,4 +1,3 @@
-using DevComponents.DotNetBar.SuperGrid;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

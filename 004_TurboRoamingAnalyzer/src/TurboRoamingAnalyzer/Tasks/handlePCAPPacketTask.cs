@@ -3,7 +3,6 @@
 using System;
 using System.Timers;
 using PackLibrary.Task;
-using PackLibrary.Utility;
 using PacketDotNet;
 using SharpPcap;
 using TurboRoamingAnalyzer.Data.Packets;

@@ -3,12 +3,10 @@
 using System;
 using System.Collections.Generic;
 using System.Timers;
-using PackLibrary.Utility;
 using PackLibrary.Task;
 using PacketDotNet;
 using SharpPcap;
 using TurboRoamingAnalyzer.Data.Packets;
-using TurboRoamingAnalyzer.Data.Stations;
 
 #endregion
 

@@ -3,11 +3,9 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Timers;
-using PackLibrary.Utility;
 using PacketDotNet;
 using SharpPcap;
 using TurboRoamingAnalyzer.Data.Packets;
-using TurboRoamingAnalyzer.Data.Stations;
 
 #endregion
 

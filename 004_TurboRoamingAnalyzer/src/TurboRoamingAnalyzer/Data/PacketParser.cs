@@ -1,8 +1,7 @@
-namespace Transformer.Data
+namespace TurboRoamingAnalyzer.Data
 {
     using System;
     using System.ComponentModel;
-    using PackLibrary.Util;
 
     /// <summary>
     /// Base for report readers; keeps the shared manager, a running record index and the overall
@@ -64,6 +63,28 @@ namespace Transformer.Data
         {
             get { return _backgroundWorker; }
             set { _backgroundWorker = value; }
+        }
+
+        public int PacketIndex
+        {
+            get { return packetIndex; }
+            set { packetIndex = value; }
+        }
+
+        /// <summary>
+        /// Clears the record index and time range before a new load, then the subclass's own
+        /// state.
+        /// </summary>
+        public void Initial()
+        {
+            packetIndex = 0;
+            _recordStartTime = DateTime.MinValue;
+            _recordEndTime = DateTime.MinValue;
+            SubInitial();
+        }
+
+        public virtual void SubInitial()
+        {
         }
 
         public abstract bool LoadFile(string[] fileList);

@@ -1,11 +1,12 @@
 using System.Configuration;
 
-namespace Turbo_Roaming_Analyzer
+namespace TurboRoamingAnalyzer.View.WinForm
 {
     /// <summary>
-    /// Has no settings. The handlers are empty and never attached here.
+    /// Hand-written half of the capture settings; the settings are in CaptureConfig.Designer.cs.
+    /// The handlers are empty and never attached here.
     /// </summary>
-    internal sealed class CaptureConfig
+    internal sealed partial class CaptureConfig
     {
         public CaptureConfig()
         {

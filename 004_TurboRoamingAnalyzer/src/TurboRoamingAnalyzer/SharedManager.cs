@@ -9,20 +9,19 @@ using SharpPcap.LibPcap;
 using PacketDotNet;
 using PackLibrary.Resource;
 using PackLibrary.Data;
-using Transformer.Properties;
-using Transformer.Data;
-using Transformer.Logger;
-using static Transformer.Data.DeviceNode;
-using Transformer.Tasks;
-using Transformer.View;
-using Transformer.View.Event;
-using Transformer.View.WinForm;
-using Transformer.View.WinForm.WinChart;
-using Transformer.View.WinForm.WinControl;
+using TurboRoamingAnalyzer.Data;
+using static TurboRoamingAnalyzer.Data.DeviceNode;
+using TurboRoamingAnalyzer.Tasks;
+using TurboRoamingAnalyzer.Tasks.DeviceTask;
+using TurboRoamingAnalyzer.Tasks.IOTask;
+using TurboRoamingAnalyzer.View;
+using TurboRoamingAnalyzer.View.Event;
+using TurboRoamingAnalyzer.View.WinForm;
+using TurboRoamingAnalyzer.View.WinForm.WinChart;
+using TurboRoamingAnalyzer.View.WinForm.WinControl;
 
 using System.Windows.Forms.DataVisualization.Charting;
-using DevComponents.DotNetBar.SuperGrid;
-namespace Transformer
+namespace TurboRoamingAnalyzer
 {
     /// <summary>
     /// Process-wide singleton holding capture settings, the capture device and file writer, packet
@@ -59,7 +58,7 @@ namespace Transformer
         private string _curCaptureDateTime = string.Empty;
         private bool _isTaskCancel = false;
         private DeviceNode _rootDeviceNode = null;
-        private RunState _serverState = RunState.Stop;
+        private RunState _serverState = RunState.Init;
         private UIDelegate _uiDelegate = null;
 
         private ICaptureDevice _tarCapDevice = null;
@@ -68,7 +67,7 @@ namespace Transformer
         private CaptureFileWriterDevice _captureFileWriter = null;
         private PacketProducer _packetProducer = null;
         private PacketConsumer _packetConsumer = null;
-        private MontiorDisk _realtimeMontiorDisk = null;
+        private RealtimeMontior _realtimeMontiorDisk = null;
         private MessageControl _messageControl = null;
         private FilterControl _filterControl = null;
 
@@ -86,16 +85,16 @@ namespace Transformer
         private double _captureEndTime = 0;
         private bool _enableRoamingTimeInChart = false;
 
-        private ChartControl _chartControl = null;
+        private ChartView _chartControl = null;
         private DeviceNode _clientNode = null;
         private ComboBox _clientComboBox = null;
-        private DisplayControl _displayControl = null;
-        private RSSITransformer _main = null;
+        private DisplayView _displayControl = null;
+        private MainView _main = null;
 
         private string _captureFilePath = null;
         private string _mappingFilePath = null;
         private Dictionary<String, DeviceAlias> _deviceAliasList = null;
-        private SortableBindingList<Series> _presentSeriesList = null;
+        private CustomSortableList<Series> _presentSeriesList = null;
         private int _loadSyslogCount = 0;
         private bool _diskFullAlert = false;
         private object _diskFullLock = new object();
@@ -106,6 +105,14 @@ namespace Transformer
         private ProcessForm _processForm = null;
         private int _partialFileIndex = 0;
         private int _chartInterval = 1;
+        private bool _isBusy = false;
+        private NLog.Logger _logger = NLog.LogManager.GetLogger("TurboRoamingAnalyzer");
+        private DataTask _dataTask = null;
+        private IOTask _ioTask = null;
+        private DeviceTask _deviceTask = null;
+        private PingTask _pingTask = null;
+        private NetworkStatusView _networkStatusControl = null;
+        private PingToolView _pingToolControl = null;
         #endregion
         #region Property
 
@@ -264,12 +271,12 @@ namespace Transformer
             }
             set { _packetConsumer = value; }
         }
-        internal MontiorDisk RealtimeMontiorDisk
+        internal RealtimeMontior RealtimeMontiorDisk
         {
             get
             {
                 if (_realtimeMontiorDisk == null)
-                    _realtimeMontiorDisk = new MontiorDisk();
+                    _realtimeMontiorDisk = new RealtimeMontior();
 
                 return _realtimeMontiorDisk;
             }
@@ -398,12 +405,12 @@ namespace Transformer
             }
             set { _deviceAliasList = value; }
         }
-        public SortableBindingList<Series> PresentSeriesList
+        public CustomSortableList<Series> PresentSeriesList
         {
             get
             {
                 if (_presentSeriesList == null)
-                    _presentSeriesList = new SortableBindingList<Series>();
+                    _presentSeriesList = new CustomSortableList<Series>();
                 return _presentSeriesList;
             }
             set { _presentSeriesList = value; }
@@ -435,12 +442,12 @@ namespace Transformer
             get { return _clientNode; }
             set { _clientNode = value; }
         }
-        public ChartControl ChartControl
+        public ChartView ChartControl
         {
             get
             {
                 if (_chartControl == null)
-                    _chartControl = new ChartControl();
+                    _chartControl = new ChartView();
                 return _chartControl;
             }
             set { _chartControl = value; }
@@ -456,17 +463,17 @@ namespace Transformer
             }
             set { _clientComboBox = value; }
         }
-        public DisplayControl DisplayControl
+        public DisplayView DisplayControl
         {
             get
             {
                 if (_displayControl == null)
-                    _displayControl = new DisplayControl();
+                    _displayControl = new DisplayView();
                 return _displayControl;
             }
             set { _displayControl = value; }
         }
-        public RSSITransformer Main
+        public MainView Main
         {
             get { return _main; }
             set { _main = value; }
@@ -568,6 +575,79 @@ namespace Transformer
         /// capture runs would let a rotation close the writer during a write.
         /// </summary>
         public object RotateFileLock { get => _rotateFileLock; set => _rotateFileLock = value; }
+
+        /// <summary>
+        /// True while the progress form runs a long task.
+        /// </summary>
+        public bool IsBusy
+        {
+            get { return _isBusy; }
+            set { _isBusy = value; }
+        }
+        public NLog.Logger Logger
+        {
+            get { return _logger; }
+            set { _logger = value; }
+        }
+        public DataTask DataTask
+        {
+            get
+            {
+                if (_dataTask == null)
+                    _dataTask = new DataTask();
+                return _dataTask;
+            }
+            set { _dataTask = value; }
+        }
+        public IOTask IOTask
+        {
+            get
+            {
+                if (_ioTask == null)
+                    _ioTask = new IOTask();
+                return _ioTask;
+            }
+            set { _ioTask = value; }
+        }
+        public DeviceTask DeviceTask
+        {
+            get
+            {
+                if (_deviceTask == null)
+                    _deviceTask = new DeviceTask();
+                return _deviceTask;
+            }
+            set { _deviceTask = value; }
+        }
+        public PingTask PingTask
+        {
+            get
+            {
+                if (_pingTask == null)
+                    _pingTask = new PingTask();
+                return _pingTask;
+            }
+            set { _pingTask = value; }
+        }
+        /// <summary>
+        /// The network status form registers itself here when it is created; one is made on first
+        /// read otherwise.
+        /// </summary>
+        public NetworkStatusView NetworkStatusControl
+        {
+            get
+            {
+                if (_networkStatusControl == null)
+                    _networkStatusControl = new NetworkStatusView();
+                return _networkStatusControl;
+            }
+            set { _networkStatusControl = value; }
+        }
+        public PingToolView PingToolControl
+        {
+            get { return _pingToolControl; }
+            set { _pingToolControl = value; }
+        }
         #endregion
 
         #region Constructor
@@ -643,8 +723,8 @@ namespace Transformer
                 if (TarCapDevice is LibPcapLiveDevice)
                 {
                     CaptureFileWriter =
-                        new CaptureFileWriterDevice((LibPcapLiveDevice)TarCapDevice,
-                        CaptureFilePath, FileMode.Create);
+                        new CaptureFileWriterDevice(CaptureFilePath, FileMode.Create);
+                    CaptureFileWriter.Open(TarCapDevice);
                 }
             }
             return true;
@@ -678,6 +758,38 @@ namespace Transformer
             }
         }
         /// <summary>
+        /// Starts live capture on IOTask's adapter, the disk watchdog and the tasks that drain the
+        /// queues every interval seconds.
+        /// </summary>
+        public void StartCapture(float interval)
+        {
+            PacketProducer.Start();
+            RealtimeMontiorDisk.SetTimerInterval(interval);
+            PacketConsumer.Start(interval);
+
+            ChartControl.SetAutoShift(true);
+        }
+        /// <summary>
+        /// Stops the capture, its tasks and the writer; safe to call when nothing runs.
+        /// </summary>
+        public void StopCapture()
+        {
+            PacketProducer.Stop();
+            PacketConsumer.Stop();
+            RealtimeMontiorDisk.StopTask();
+
+            ChartControl.SetAutoShift(false);
+        }
+        public void DeleteCapturePacketQueue()
+        {
+            PacketQueue?.DeleteAll();
+            RawPacketQueue?.DeleteAll();
+        }
+        public void LogExeception(string source, Exception ex)
+        {
+            Logger.Error(ex, source);
+        }
+        /// <summary>
         /// Resets counters and forces a full garbage collection.
         /// </summary>
         public void ClearCollectionsData()
@@ -690,7 +802,7 @@ namespace Transformer
         /// Set comparison through Except, which drops duplicates and ignores order: [A, A, B] and
         /// [B, A] count as equal. A null list throws ArgumentNullException.
         /// </summary>
-        public bool CompareTwoList(SortableBindingList<Series> list1, SortableBindingList<Series> list2)
+        public bool CompareTwoList(CustomSortableList<Series> list1, CustomSortableList<Series> list2)
         {
             List<Series> a = list1.Except(list2).ToList();
             List<Series> b = list2.Except(list1).ToList();
@@ -705,7 +817,7 @@ namespace Transformer
         /// <summary>
         /// Only Warning is handled; every other type returns at once.
         /// </summary>
-        public void ShowMessageDialog(MessageDialogType messageType, string arguString, Control parentControl, System.Drawing.Image dialogImage)
+        public void ShowMessageDialog(MessageDialogType messageType, string arguString, System.Windows.Forms.Control parentControl, System.Drawing.Image dialogImage)
         {
             string warnMessage = string.Empty;
 

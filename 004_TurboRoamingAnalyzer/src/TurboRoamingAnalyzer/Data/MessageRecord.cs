@@ -1,6 +1,6 @@
 using System;
 
-namespace Transformer.Data
+namespace TurboRoamingAnalyzer.Data
 {
     public abstract class MessageRecord
     {

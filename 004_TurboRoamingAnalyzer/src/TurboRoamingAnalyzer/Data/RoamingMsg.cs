@@ -1,10 +1,11 @@
 using System;
 
-namespace Transformer.Data
+namespace TurboRoamingAnalyzer.Data
 {
     internal class RoamingMsg : MessageRecord
     {
         private int RoamingTimeElapsed = 0;
+        private DeviceAlias _reporter = null;
 
         /// <summary>
         /// A null or non-numeric roaming time leaves the elapsed time at zero.
@@ -23,6 +24,24 @@ namespace Transformer.Data
                     RoamingTimeElapsed = 0;
                 }
             }
+        }
+
+        /// <summary>
+        /// reporter is the alias of the device that sent the report, null when it has none.
+        /// </summary>
+        public RoamingMsg(DateTime timeStamp, string identify, string roamingTime, DeviceAlias reporter)
+            : this(timeStamp, identify, roamingTime)
+        {
+            _reporter = reporter;
+        }
+
+        /// <summary>
+        /// Names the reporting device by the chosen display field, or by its identify when it has
+        /// no alias.
+        /// </summary>
+        public void ReplaceMessage(DeviceAlias.DISPLAY_FIELD field, string fromMac, string toMac)
+        {
+            ReplaceMessage(_reporter != null ? _reporter.GetDisplayAttribute(field) : GetIdentify(), fromMac, toMac);
         }
 
         public override void ReplaceMessage(string ap, string fromMac, string toMac)

@@ -1,6 +1,6 @@
 using System;
 
-namespace Transformer.Data
+namespace TurboRoamingAnalyzer.Data
 {
     internal class AssociateMsg : MessageRecord
     {

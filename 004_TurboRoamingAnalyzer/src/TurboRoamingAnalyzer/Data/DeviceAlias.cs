@@ -1,7 +1,8 @@
 using System;
+using System.Collections.Generic;
 using PackLibrary.DAL;
 
-namespace Transformer.Data
+namespace TurboRoamingAnalyzer.Data
 {
     /// <summary>
     /// One row of a device alias list: MAC, IP and display name.
@@ -74,6 +75,23 @@ namespace Transformer.Data
             get { return this._alias; }
             set { this._alias = value; }
         }
+
+        /// <summary>
+        /// Preferred chart colour as an ARGB value; -1 leaves the choice to the chart.
+        /// </summary>
+        public int Color { get; set; } = -1;
+
+        /// <summary>
+        /// Devices behind this one (pinged for latency), keyed by their IP.
+        /// </summary>
+        public Dictionary<string, DeviceAlias> SubDeviceList { get; set; } = new Dictionary<string, DeviceAlias>();
+
+        public bool EnablePing { get; set; } = true;
+
+        /// <summary>
+        /// Last ping reply or request text, shown in the ping tool's list.
+        /// </summary>
+        public string message { get; set; } = string.Empty;
 
     }  // end of DeviceAlias
 }

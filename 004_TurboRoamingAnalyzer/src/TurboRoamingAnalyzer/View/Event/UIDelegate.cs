@@ -1,18 +1,18 @@
 using System.Collections.Generic;
-using PackLibrary.DAL;
+using TurboRoamingAnalyzer.Data.Packets;
 
-namespace Transformer.View.Event {
+namespace TurboRoamingAnalyzer.View.Event {
   class UIDelegate {
-    public event updateProgressLabelEvent UpdateProgressLabel;
-    public void CallbackUpdateProgressLabel(string updateMessage) {
+    public event updateLabelEvent UpdateLabel;
+    public void CallbackUpdateLabel(string updateMessage) {
       // Raising an event with no subscribers would throw, so it is skipped.
-      if (UpdateProgressLabel != null) {
-        UpdateProgressLabel(updateMessage);
+      if (UpdateLabel != null) {
+        UpdateLabel(updateMessage);
       }
     }
     
     public event updateRSSIChartEvent UpdateRSSIChart;
-    public void CallbackUpdateRSSIChart(List<SysLogsRealTimePacket> thePackets) {
+    public void CallbackUpdateRSSIChart(List<PcapPacket> thePackets) {
       // Packets reach the chart only while a handler is attached.
       if (UpdateRSSIChart != null) {
         UpdateRSSIChart(thePackets);

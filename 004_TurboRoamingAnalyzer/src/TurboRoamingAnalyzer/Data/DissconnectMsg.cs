@@ -1,6 +1,6 @@
 using System;
 
-namespace Transformer.Data
+namespace TurboRoamingAnalyzer.Data
 {
     internal class DissconnectMsg : MessageRecord
     {
@@ -8,9 +8,9 @@ namespace Transformer.Data
         {
             Init(timeStamp, identify);
 
-            _eventName = "Disconnect";
+            _eventName = "Disappear";
             // Only "@" is replaced, with the access point.
-            _template = "Disconnect  from @";
+            _template = "Disappear from @";
         }
 
         public override void ReplaceMessage(string ap, string fromMac, string toMac)
