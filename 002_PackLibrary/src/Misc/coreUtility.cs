@@ -374,7 +374,7 @@ namespace PackLibrary.Misc
             {
                 logWrapper = new LogWrapper(@".\logConf.xml");
             }
-            else if (confPath != string.Empty && logWrapper == null)
+            else if (confPath != string.Empty)
             {
                 logWrapper = new LogWrapper(confPath);
             }
@@ -400,10 +400,17 @@ namespace PackLibrary.Misc
             Process[] ps = Process.GetProcesses();
             foreach (Process someP in ps)
             {
-                if (someP.ProcessName.Contains(processName))
+                // Mono reads the name only when asked; a process that has ended by then throws.
+                try
                 {
-                    result = true;
-                    break;
+                    if (someP.ProcessName.Contains(processName))
+                    {
+                        result = true;
+                        break;
+                    }
+                }
+                catch (InvalidOperationException)
+                {
                 }
             }
             return result;
