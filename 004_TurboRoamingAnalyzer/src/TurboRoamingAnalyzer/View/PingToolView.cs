@@ -176,6 +176,7 @@ namespace TurboRoamingAnalyzer.View
             {
                 // The timer repaints the grid every 1000 ms while pinging.
                 this.refreshTimer.Start();
+                _manager.PingTask.Start((int)pingIntervalNnumericUpDown.Value);
                 buttonText = "Stop";
             }
             else

@@ -42,6 +42,7 @@ namespace TurboRoamingAnalyzer.View.WinForm
             this.messageViewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.networkStatusToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.pingToolToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.ToolPreferences = new System.Windows.Forms.ToolStripMenuItem();
             this.HelpMenu = new System.Windows.Forms.ToolStripMenuItem();
@@ -192,6 +193,7 @@ namespace TurboRoamingAnalyzer.View.WinForm
             // 
             this.ToolMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.networkStatusToolStripMenuItem,
+            this.pingToolToolStripMenuItem,
             this.toolStripSeparator2,
             this.ToolPreferences});
             this.ToolMenuItem.Name = "ToolMenuItem";
@@ -204,6 +206,13 @@ namespace TurboRoamingAnalyzer.View.WinForm
             this.networkStatusToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
             this.networkStatusToolStripMenuItem.Text = "Network status";
             this.networkStatusToolStripMenuItem.Click += new System.EventHandler(this.NetworkStatusToolStripMenuItem_Click);
+            // 
+            // pingToolToolStripMenuItem
+            // 
+            this.pingToolToolStripMenuItem.Name = "pingToolToolStripMenuItem";
+            this.pingToolToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
+            this.pingToolToolStripMenuItem.Text = "Ping tool";
+            this.pingToolToolStripMenuItem.Click += new System.EventHandler(this.pingToolToolStripMenuItem_Click);
             // 
             // toolStripSeparator2
             // 
@@ -581,6 +590,7 @@ namespace TurboRoamingAnalyzer.View.WinForm
         private System.Windows.Forms.Button informationBtn;
         private DevComponents.DotNetBar.ButtonX CaptureBtn;
         private System.Windows.Forms.ToolStripMenuItem networkStatusToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem pingToolToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem breakTimeViewToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripMenuItem messageViewToolStripMenuItem;

@@ -18,8 +18,6 @@ namespace TurboRoamingAnalyzer.View.WinForm
     using System.Windows.Forms.DataVisualization.Charting;
 
     using DevComponents.DotNetBar;
-    using DevComponents.DotNetBar.SuperGrid;
-    using DevComponents.DotNetBar.Rendering;
 
     using TurboRoamingAnalyzer.Data;
     using TurboRoamingAnalyzer.Data.Packets;
@@ -28,19 +26,14 @@ namespace TurboRoamingAnalyzer.View.WinForm
     using TurboRoamingAnalyzer.Tasks.DeviceTask;
     using TurboRoamingAnalyzer.Tasks.IOTask;
     using TurboRoamingAnalyzer.Env;
-    using TurboRoamingAnalyzer.Env.Reporting;
-    using TurboRoamingAnalyzer.Env.Db;
     using TurboRoamingAnalyzer.Env.Network;
-    using TurboRoamingAnalyzer.Tasks.Utility;
     using TurboRoamingAnalyzer.View.Event;
-    using TurboRoamingAnalyzer.View.WinForm.Control;
 
     using NLog;
     using Selmeria.SyslogServer.Package;
     using Selmeria.Server.Syslog;
     using Selmeria.Server.SyslogServer;
     using System.Text.RegularExpressions;
-    using Selmeria.WebService.Object;
 
     #endregion
 
@@ -195,7 +188,7 @@ namespace TurboRoamingAnalyzer.View.WinForm
             // Only KeyValuePair<string,int> items can match the saved interface name (by Key);
             // other item types are skipped in the search.
             var find = interfaceList.FindIndex(item =>
-            item.GetType() == typeof(KeyValuePair<string, int>) && ((KeyValuePair<string, int>)item).Key == View.WinForm.CaptureConfig.Default.captureInterface);
+            item.GetType() == typeof(KeyValuePair<string, int>) && ((KeyValuePair<string, int>)item).Key == CaptureConfig.Default.captureInterface);
 
             interface_combo.Items.AddRange(interfaceList.ToArray());
 
@@ -807,6 +800,7 @@ namespace TurboRoamingAnalyzer.View.WinForm
             this._manager.ChartControl.theChart.Cursor = cursor;
             this._manager.ChartControl.theChart.ChartAreas[0].AxisX.ScrollBar.Enabled = !isCapture;
             this._manager.ChartControl.theChart.ChartAreas[0].AxisX.ScaleView.Zoomable = !isCapture;
+            this._manager.DisplayControl.DisplayNameComboBox().Enabled = !isCapture;
             this._manager.DisplayControl.CheckSyslogLineEnable();
             this._manager.DisplayControl.SetIperfLineComboBox(!isCapture);
             this.interface_combo.Enabled = !isCapture;
@@ -821,8 +815,8 @@ namespace TurboRoamingAnalyzer.View.WinForm
             this._manager.IOTask.SelectAdapter = SharpPcap.CaptureDeviceList.Instance[id];
 
             // Saved immediately so the next start preselects this interface by name.
-            View.WinForm.CaptureConfig.Default.captureInterface = ((KeyValuePair<string, int>)this.interface_combo.SelectedItem).Key.ToString();
-            View.WinForm.CaptureConfig.Default.Save();
+            CaptureConfig.Default.captureInterface = ((KeyValuePair<string, int>)this.interface_combo.SelectedItem).Key.ToString();
+            CaptureConfig.Default.Save();
         }
 
         private void ClientMacComboBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -853,8 +847,8 @@ namespace TurboRoamingAnalyzer.View.WinForm
                 this.SecondsplitContainer.Panel1.Hide();
             }
 
-            View.WinForm.DisplayConfig.Default.enableDisplayControl = this.displayControlToolStripMenuItem.Checked;
-            View.WinForm.DisplayConfig.Default.Save();
+            DisplayConfig.Default.enableDisplayControl = this.displayControlToolStripMenuItem.Checked;
+            DisplayConfig.Default.Save();
 
             this.displayControlToolStripMenuItem.CheckedChanged += this.DisplayControlToolStripMenuItem_CheckedChanged;
         }
@@ -866,8 +860,8 @@ namespace TurboRoamingAnalyzer.View.WinForm
             this._manager.ChartControl.SetSubView(this.breakTimeViewToolStripMenuItem.Checked);
             this._manager.FilterControl.EnableEndDeviceTable(this.breakTimeViewToolStripMenuItem.Checked);
 
-            View.WinForm.DisplayConfig.Default.enableResponseView = this.breakTimeViewToolStripMenuItem.Checked;
-            View.WinForm.DisplayConfig.Default.Save();
+            DisplayConfig.Default.enableResponseView = this.breakTimeViewToolStripMenuItem.Checked;
+            DisplayConfig.Default.Save();
 
             this.breakTimeViewToolStripMenuItem.CheckedChanged += this.BreakTimeViewToolStripMenuItem_CheckedChanged;
         }
@@ -878,8 +872,8 @@ namespace TurboRoamingAnalyzer.View.WinForm
 
             this.MainSplitContainer.Panel1Collapsed = !controlSettingsToolStripMenuItem.Checked;
 
-            View.WinForm.DisplayConfig.Default.enableControlSetting = this.controlSettingsToolStripMenuItem.Checked;
-            View.WinForm.DisplayConfig.Default.Save();
+            DisplayConfig.Default.enableControlSetting = this.controlSettingsToolStripMenuItem.Checked;
+            DisplayConfig.Default.Save();
 
             this.controlSettingsToolStripMenuItem.CheckedChanged += this.ControlSettingsToolStripMenuItem_CheckedChanged;
         }
@@ -890,8 +884,8 @@ namespace TurboRoamingAnalyzer.View.WinForm
 
             this.CharAndMessagesplitContainer.Panel2Collapsed = !this.messageViewToolStripMenuItem.Checked;
 
-            View.WinForm.DisplayConfig.Default.enableMessageView = this.messageViewToolStripMenuItem.Checked;
-            View.WinForm.DisplayConfig.Default.Save();
+            DisplayConfig.Default.enableMessageView = this.messageViewToolStripMenuItem.Checked;
+            DisplayConfig.Default.Save();
 
             this.messageViewToolStripMenuItem.CheckedChanged += this.MessageViewToolStripMenuItem_CheckedChanged;
         }

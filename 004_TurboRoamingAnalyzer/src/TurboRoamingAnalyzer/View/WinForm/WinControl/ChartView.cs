@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
 using TurboRoamingAnalyzer.Data;
-using TurboRoamingAnalyzer.View.WinForm.WinChart.LineSeries;
+using static TurboRoamingAnalyzer.View.WinForm.WinChart.LineSeries;
 
 namespace TurboRoamingAnalyzer.View.WinForm.WinControl
 {

@@ -195,7 +195,10 @@ namespace TurboRoamingAnalyzer.View.WinForm.WinControl
             showConnectcheckBox.Checked = DisplayConfig.Default.enableConnectLine;
             showTunnelcheckBox.Checked = DisplayConfig.Default.enableTunnelLine;
             showIperfLinecheckBox.Checked = DisplayConfig.Default.enableIperfLine;
-            showIperfLinecheckBox.Checked = DisplayConfig.Default.enableRoamingLine;
+            // No client is chosen yet, and the roaming series follows its box on every redraw.
+            showRoamingCheckBox.CheckedChanged -= showRoamingCheckBox_CheckedChanged;
+            showRoamingCheckBox.Checked = DisplayConfig.Default.enableRoamingLine;
+            showRoamingCheckBox.CheckedChanged += showRoamingCheckBox_CheckedChanged;
         }
 
         /// <summary>
@@ -364,7 +367,7 @@ namespace TurboRoamingAnalyzer.View.WinForm.WinControl
         {
             DisplayConfig.Default.enableRoamingLine = ((CheckBox)sender).Checked;
             DisplayConfig.Default.Save();
-            Series s = _manager.DeviceTask.ClientNode.GetLineSeries(SERIES_DATA_TYPE.ROAMING);
+            Series s = _manager.DeviceTask.ClientNode?.GetLineSeries(SERIES_DATA_TYPE.ROAMING);
             if (s != null)
                 s.Enabled = ((CheckBox)sender).Checked;
             _manager.ChartControl.CustomRefresh();

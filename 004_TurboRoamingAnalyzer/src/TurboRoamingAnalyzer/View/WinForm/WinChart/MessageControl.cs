@@ -1,4 +1,3 @@
-using DevComponents.DotNetBar.SuperGrid;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,15 +10,15 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using Transformer.Data;
+using TurboRoamingAnalyzer.Data;
 
-namespace Transformer.View.WinForm.WinChart
+namespace TurboRoamingAnalyzer.View.WinForm.WinChart
 {
     /// <summary>
     /// Lists the chart's events filtered by visible range and enabled series; double-clicking a row
     /// toggles its marker on the chart.
     /// </summary>
-    internal class MessageControl : UserControl
+    public class MessageControl : UserControl
     {
         private Panel panel1;
         private Button Cleanbutton;
@@ -75,7 +74,7 @@ namespace Transformer.View.WinForm.WinChart
 
             // When stopped, only records inside the chart's visible X range are kept; X values are
             // OLE Automation dates, so RecordTime is compared through ToOADate.
-            if (this._manager.ServerState == RunState.Stop)
+            if (this._manager.ServerState != RunState.OnlineStart)
             {
                 totalMessageList = new SortableBindingList<MessageRecord>(this._totalMessageList.Where(s =>
                         s.RecordTime.ToOADate() >= _manager.ViewXAxisMin && s.RecordTime.ToOADate() <= _manager.ViewXAxisMax));
@@ -89,7 +88,7 @@ namespace Transformer.View.WinForm.WinChart
             CheckMessageEvent("Roaming", totalMessageList, out totalMessageList);
             // Each call drops that event type when its chart series is disabled; the result of one
             // call feeds the next.
-            CheckMessageEvent("Disconnect", totalMessageList, out totalMessageList);
+            CheckMessageEvent("Disappear", totalMessageList, out totalMessageList);
             CheckMessageEvent("Association", totalMessageList, out totalMessageList);
 
             // 根據所顯示的 Chart: Series 顯示事件
@@ -142,9 +141,9 @@ namespace Transformer.View.WinForm.WinChart
                     MessageRecord msg = record;
                     msg = new WarningMsg(record.RecordTime, record.GetOldBSSID(), "[Roaming differece not in scope] Roaming from @ (! dB) to # (* dB) with difference +.");
                     msg.SetAttribute(record.GetNewBSSID(), record.GetOldBSSID(), record.GetNewBSSID(), record.GetOldSNR(), record.GetNewSNR());
-                    msg.ReplaceMessage(_manager.ClientNode.GetChildNodePresentValue(record.GetIdentify()),
-                                    _manager.ClientNode.GetChildNodePresentValue(record.GetOldBSSID()),
-                                    _manager.ClientNode.GetChildNodePresentValue(record.GetNewBSSID()));
+                    msg.ReplaceMessage(_manager.DeviceTask.ClientNode.GetChildNodePresentValue(record.GetIdentify()),
+                                    _manager.DeviceTask.ClientNode.GetChildNodePresentValue(record.GetOldBSSID()),
+                                    _manager.DeviceTask.ClientNode.GetChildNodePresentValue(record.GetNewBSSID()));
                     warnings.Add(msg);
                 }
             }
@@ -157,9 +156,9 @@ namespace Transformer.View.WinForm.WinChart
                     MessageRecord msg = record;
                     msg = new WarningMsg(record.RecordTime, record.GetOldBSSID(), "[High to low SNR] Roaming from @ (! dB) to # (* dB).");
                     msg.SetAttribute(record.GetNewBSSID(), record.GetOldBSSID(), record.GetNewBSSID(), record.GetOldSNR(), record.GetNewSNR());
-                    msg.ReplaceMessage(_manager.ClientNode.GetChildNodePresentValue(record.GetIdentify()),
-                                    _manager.ClientNode.GetChildNodePresentValue(record.GetOldBSSID()),
-                                    _manager.ClientNode.GetChildNodePresentValue(record.GetNewBSSID()));
+                    msg.ReplaceMessage(_manager.DeviceTask.ClientNode.GetChildNodePresentValue(record.GetIdentify()),
+                                    _manager.DeviceTask.ClientNode.GetChildNodePresentValue(record.GetOldBSSID()),
+                                    _manager.DeviceTask.ClientNode.GetChildNodePresentValue(record.GetNewBSSID()));
                     warnings.Add(msg);
                 }
             }
@@ -171,7 +170,7 @@ namespace Transformer.View.WinForm.WinChart
             if (e.Result == null) return;
             // Live data is shown newest first; a stopped session is shown oldest first.
             List<MessageRecord> msgList = ((SortableBindingList<MessageRecord>)e.Result).OrderByDescending(s => s.RecordTime).ToList();
-            if (_manager.ServerState == RunState.Stop)
+            if (_manager.ServerState != RunState.OnlineStart)
             {
                 msgList = ((SortableBindingList<MessageRecord>)e.Result).OrderBy(s => s.RecordTime).ToList();
             }
@@ -184,7 +183,7 @@ namespace Transformer.View.WinForm.WinChart
         private void MessagedataGridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // Marking works only on a stopped session.
-            if (this._manager.ServerState == RunState.Start) return;
+            if (this._manager.ServerState == RunState.OnlineStart) return;
 
             // RowIndex -1 is the header row.
             if (MessagedataGridView.RowCount <= 0 || e.RowIndex == -1) return;
@@ -241,7 +240,7 @@ namespace Transformer.View.WinForm.WinChart
             // series named by their access point. FindByName gives null when no such series
             // exists.
             if (record.EventName.Equals("Roaming") || record.EventName.Equals("Warning") || 
-                record.EventName.Equals("Disconnect") || record.EventName.Equals("Association"))
+                record.EventName.Equals("Disappear") || record.EventName.Equals("Association"))
             {
                 rfdataSeries = this._manager.ChartControl.theChart.Series.FindByName(record.EventName);
             }
@@ -255,7 +254,7 @@ namespace Transformer.View.WinForm.WinChart
         /// Rebuilds warning text from the client node's current values, so warnings follow later
         /// changes to those values.
         /// </summary>
-        public void ReplaceWarning()
+        public void ReplaceMsgItem()
         {
             if (this._filterMessageList == null) return;
             foreach (MessageRecord record in this._filterMessageList)
@@ -263,9 +262,9 @@ namespace Transformer.View.WinForm.WinChart
                 // Replace warnings
                 if (record.EventName.Equals("Warning"))
                 {
-                    record.ReplaceMessage(_manager.ClientNode.GetChildNodePresentValue(record.GetIdentify()),
-                                               _manager.ClientNode.GetChildNodePresentValue(record.GetOldBSSID()),
-                                               _manager.ClientNode.GetChildNodePresentValue(record.GetNewBSSID()));
+                    record.ReplaceMessage(_manager.DeviceTask.ClientNode.GetChildNodePresentValue(record.GetIdentify()),
+                                               _manager.DeviceTask.ClientNode.GetChildNodePresentValue(record.GetOldBSSID()),
+                                               _manager.DeviceTask.ClientNode.GetChildNodePresentValue(record.GetNewBSSID()));
                 }
             }
         }
@@ -280,7 +279,7 @@ namespace Transformer.View.WinForm.WinChart
                 record.Mark = "●";
                 if (record.EventName.Equals("Roaming"))
                 {
-                    this._manager.ChartControl.CreateVerticalLine(record.RecordTime.ToOADate());
+                    this._manager.ChartControl.ShowVerticalLine(GetVerticalLine(record.RecordTime.ToOADate()), true);
                 }
                 else
                 {
@@ -293,7 +292,7 @@ namespace Transformer.View.WinForm.WinChart
                 record.Mark = "";
                 if (record.EventName.Equals("Roaming"))
                 {
-                    this._manager.ChartControl.DeleteVerticalLine(record.RecordTime.ToOADate());
+                    this._manager.ChartControl.ShowVerticalLine(GetVerticalLine(record.RecordTime.ToOADate()), false);
                 }
                 else
                 {
@@ -302,6 +301,28 @@ namespace Transformer.View.WinForm.WinChart
             }
         }
         
+        /// <summary>
+        /// The line of a roaming time is named by that time, so marking it again reuses the line
+        /// ShowVerticalLine added before.
+        /// </summary>
+        private VerticalLineAnnotation GetVerticalLine(double time)
+        {
+            VerticalLineAnnotation vLine = (VerticalLineAnnotation)this._manager.ChartControl.theChart.Annotations.FindByName(time.ToString());
+            if (vLine == null)
+            {
+                vLine = new VerticalLineAnnotation
+                {
+                    IsInfinitive = true,
+                    LineColor = Color.Red,
+                    LineDashStyle = ChartDashStyle.Dash,
+                    LineWidth = 2,
+                    X = time,
+                    Name = time.ToString()
+                };
+            }
+            return vLine;
+        }
+
         private bool CheckMessageContent(MessageRecord record, string checkItem)
         {
             if (record.GetOldBSSID().Equals(checkItem)) return true;
@@ -365,6 +386,14 @@ namespace Transformer.View.WinForm.WinChart
             }
             newMessageList.Clear();
             newMessageList = null;
+        }
+
+        public void CalculateAppear(bool needRefreshMsg)
+        {
+            if (needRefreshMsg)
+            {
+                CalculateAppear();
+            }
         }
 
         public void CalculateAppear()
