@@ -1,0 +1,37 @@
+// Stand-in for the .NET Framework Chart control (System.Windows.Forms.DataVisualization), whose Mono copy does not
+// work: the enumerations the program sets.
+namespace System.Windows.Forms.DataVisualization.Charting
+{
+    public enum AntiAliasingStyles { None = 0, Text = 1, Graphics = 2, All = 3 }
+
+    [Flags]
+    public enum AreaAlignmentOrientations { None = 0, Vertical = 1, Horizontal = 2, All = 3 }
+
+    public enum AxisEnabled { Auto, True, False }
+
+    public enum AxisType { Primary, Secondary }
+
+    [Flags]
+    public enum LabelAutoFitStyles { None = 0, IncreaseFont = 1, DecreaseFont = 2 }
+
+    public enum DateTimeIntervalType { Auto, Number, Years, Months, Weeks, Days, Hours, Minutes, Seconds, Milliseconds, NotSet }
+
+    public enum TickMarkStyle { None, OutsideArea, InsideArea, AcrossAxis }
+
+    public enum ChartDashStyle { NotSet, Dash, DashDot, DashDotDot, Dot, Solid }
+
+    public enum IntervalAutoMode { FixedCount, VariableCount }
+
+    [Flags]
+    public enum ScrollBarButtonStyles { None = 0, SmallScroll = 1, ResetZoom = 2, All = 3 }
+
+    public enum ChartImageAlignmentStyle { TopLeft, Top, TopRight, Right, BottomRight, Bottom, BottomLeft, Left, Center }
+
+    public enum SeriesChartType { Point, FastPoint, Line, FastLine, Stock }
+
+    public enum ChartValueType { Auto, Double, Time, DateTime }
+
+    public enum MarkerStyle { None, Square, Circle, Diamond, Triangle, Cross }
+
+    public enum PointSortOrder { Ascending, Descending }
+}
