@@ -210,6 +210,8 @@ public class PackLibraryTests
         CoreUtility.readSharedDatas(new ShareMemoryControler<SharedData>(name + "_empty", 64 * 1024), map, devices, false);
         Assert.Empty(map);
         Assert.Empty(devices);
+        File.Delete(Path.Combine(Path.GetTempPath(), name));
+        File.Delete(Path.Combine(Path.GetTempPath(), name + "_empty"));
     }
 
     [Fact]

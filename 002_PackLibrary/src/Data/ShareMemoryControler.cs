@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.IO.MemoryMappedFiles;
 using System.Runtime.InteropServices;
 
@@ -6,7 +7,8 @@ namespace PackLibrary.Data
 {
     /// <summary>
     /// A named shared-memory space that other processes can open by the same name, read and
-    /// written as records of the struct T.
+    /// written as records of the struct T. It is mapped from a file of that name in the temp
+    /// folder, because Mono shares a named map without a file only inside one process.
     /// </summary>
     public class ShareMemoryControler<T> where T : struct
     {
@@ -35,7 +37,14 @@ namespace PackLibrary.Data
                 }
                 try
                 {
-                    _sharedFile = MemoryMappedFile.CreateOrOpen(_spaceName, _spaceSize);
+                    FileStream spaceFile = new FileStream(Path.Combine(Path.GetTempPath(), _spaceName), FileMode.OpenOrCreate,
+                        FileAccess.ReadWrite, FileShare.ReadWrite);
+                    if (spaceFile.Length < _spaceSize)
+                    {
+                        spaceFile.SetLength(_spaceSize);
+                    }
+                    _sharedFile = MemoryMappedFile.CreateFromFile(spaceFile, null, _spaceSize, MemoryMappedFileAccess.ReadWrite,
+                        null, HandleInheritability.None, false);
                     _accessor = _sharedFile.CreateViewAccessor();
                 }
                 catch (Exception)
