@@ -310,7 +310,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         internal bool IsDate()
         {
-            return !Vertical && AxisSeries(false).Any(s => s.XValueType == ChartValueType.Time || s.XValueType == ChartValueType.DateTime);
+            return !Vertical && AxisSeries(false).Any(s => s.XValueType == ChartValueType.Time);
         }
 
         internal void GetRange(out double min, out double max)

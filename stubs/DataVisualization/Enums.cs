@@ -18,7 +18,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public enum TickMarkStyle { None, OutsideArea, InsideArea, AcrossAxis }
 
-    public enum ChartDashStyle { NotSet, Dash, DashDot, DashDotDot, Dot, Solid }
+    public enum ChartDashStyle { NotSet, Dash, Solid }
 
     public enum IntervalAutoMode { FixedCount, VariableCount }
 
@@ -29,9 +29,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public enum SeriesChartType { Point, FastPoint, Line, FastLine, Stock }
 
-    public enum ChartValueType { Auto, Double, Time, DateTime }
+    public enum ChartValueType { Auto, Time }
 
-    public enum MarkerStyle { None, Square, Circle, Diamond, Triangle, Cross }
+    public enum MarkerStyle { None, Square, Circle, Cross }
 
     public enum PointSortOrder { Ascending, Descending }
 }
