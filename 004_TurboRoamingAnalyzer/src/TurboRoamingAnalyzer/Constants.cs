@@ -68,7 +68,7 @@ namespace TurboRoamingAnalyzer
         /// </summary>
         public const int SCALE_IN_SINGLE_FILE = -1;
         public const string DEFAULT_CAPTURE_DIR = @"\Capture\";
-        public const string DEFAULT_PACKET_FILTER = "ip proto icmp or udp";
+        public const string DEFAULT_PACKET_FILTER = @"ip proto \icmp or udp";
         /// <summary>
         /// Prefix of a capture filter; the caller appends the port and the closing parenthesis, so
         /// the parenthesis here must stay balanced by that appended text.

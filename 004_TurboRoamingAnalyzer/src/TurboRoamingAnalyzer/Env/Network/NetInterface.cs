@@ -54,7 +54,7 @@ namespace TurboRoamingAnalyzer.Env.Network
                 }
 
                 // Only the first IPv4 address of each device is used.
-                ipAddr = pcapDevice.Addresses.Where(x => x.Addr.ipAddress.AddressFamily == AddressFamily.InterNetwork).FirstOrDefault();
+                ipAddr = pcapDevice.Addresses.Where(x => x.Addr.ipAddress != null && x.Addr.ipAddress.AddressFamily == AddressFamily.InterNetwork).FirstOrDefault();
                 if (ipAddr != null && !IPAddress.IsLoopback(ipAddr.Addr.ipAddress))
                 {
                     // A 169.254.x.x address is self-assigned (link-local), so the interface has no
