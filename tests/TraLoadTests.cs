@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Text;
+using System.Windows.Forms;
+using PacketDotNet;
+using PacketDotNet.Utils;
+using SharpPcap;
+using SharpPcap.LibPcap;
+using TurboRoamingAnalyzer.Data;
+using TurboRoamingAnalyzer.View;
+using TurboRoamingAnalyzer.View.WinForm;
+using Xunit;
+
+[Collection("TRA")]
+public class TraLoadTests
+{
+    readonly TraApp app;
+    public TraLoadTests(TraApp app) { this.app = app; }
+
+    const string Client = "AA:BB:CC:00:00:01", Ap1 = "AA:BB:CC:00:0A:01", Ap2 = "AA:BB:CC:00:0A:02";
+    static readonly PhysicalAddress Reporter = PhysicalAddress.Parse("02-00-00-00-07-01");
+    static readonly PhysicalAddress ClientMac = PhysicalAddress.Parse(Client.Replace(':', '-'));
+
+    internal static RawCapture Frame(DateTime t, PhysicalAddress src, PhysicalAddress dst, string srcIp, string dstIp, Packet payload)
+    {
+        var ip = new IPv4Packet(IPAddress.Parse(srcIp), IPAddress.Parse(dstIp)) { PayloadPacket = payload };
+        var eth = new EthernetPacket(src, dst, EthernetType.IPv4) { PayloadPacket = ip };
+        ip.UpdateCalculatedValues();
+        return new RawCapture(LinkLayers.Ethernet, new PosixTimeval(t.ToUniversalTime()), eth.Bytes);
+    }
+
+    static RawCapture Report(DateTime t, string payload) =>
+        Frame(t, Reporter, ClientMac, "127.0.0.3", "127.0.0.1", new UdpPacket(40000, 514) { PayloadData = Encoding.ASCII.GetBytes(payload) });
+
+    static RawCapture Ping(DateTime t, IcmpV4TypeCode type, ushort seq)
+    {
+        var icmp = new IcmpV4Packet(new ByteArraySegment(new byte[8])) { TypeCode = type, Id = 7, Sequence = seq };
+        return type == IcmpV4TypeCode.EchoRequest
+            ? Frame(t, Reporter, ClientMac, "127.0.0.3", "127.0.0.4", icmp)
+            : Frame(t, ClientMac, Reporter, "127.0.0.4", "127.0.0.3", icmp);
+    }
+
+    static string WritePcap(string dir, string name, IEnumerable<RawCapture> frames)
+    {
+        string path = Path.Combine(dir, name);
+        var writer = new CaptureFileWriterDevice(path, FileMode.Create);
+        writer.Open(LinkLayers.Ethernet);
+        foreach (var f in frames) writer.Write(f);
+        writer.Close();
+        return path;
+    }
+
+    void Load(string file)
+    {
+        // As File › Open does after its dialog: offline state, then the progress form's loading task.
+        app.ChangeServerState(RunState.OfflineStart);
+        app.Ui(() =>
+        {
+            app.Manager.ProcessForm = new ProcessForm { TaskMode = TimeConsumeTaskMode.LoadingFile };
+            app.Manager.ProcessForm.TaskParameterList.Add(new[] { file });
+            app.Manager.ProcessForm.ShowDialog(app.Main);
+        });
+    }
+
+    static IEnumerable<(double, double)> Points(System.Windows.Forms.DataVisualization.Charting.Series s) =>
+        s.Points.Where(p => !p.IsEmpty).Select(p => (Math.Round(p.XValue, 7), p.YValues[0]));
+
+    [Fact]
+    public void PcapLoadsIntoClientListChartEventLogAndNetworkStatus()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        DateTime t0 = DateTime.Today.AddHours(10);
+        string file = WritePcap(dir, "roam.pcap", new[]
+        {
+            Report(t0, $"TS|0|{Client}|{Ap1}|41|-95"),             // a device's first report is dropped
+            Report(t0.AddSeconds(1), $"TS|1|{Client}|{Ap1}|40|-95"),
+            Report(t0.AddSeconds(2), $"TS|2|{Client}|{Ap1}|35|-95"),
+            Report(t0.AddSeconds(3), $"2026-12-13T10:00:03.000+00:00 Handoff|1|{Client}|{Ap1}|{Ap2}|35|45|120"),
+            Report(t0.AddSeconds(4), $"TS|3|{Client}|{Ap2}|45|-95"),
+            Report(t0.AddSeconds(5), $"TS|4|{Client}|{Ap2}|44|-95"),
+            Ping(t0.AddSeconds(5.2), IcmpV4TypeCode.EchoRequest, 1),
+            Ping(t0.AddSeconds(5.25), IcmpV4TypeCode.EchoReply, 1),
+            Ping(t0.AddSeconds(5.5), IcmpV4TypeCode.EchoRequest, 2),
+        });
+        Load(file);
+
+        var m = app.Manager;
+        Assert.Equal(5, m.DataTask.RSSIReportCount);
+        Assert.Equal("roam.pcap", m.LoadFileName);
+
+        DeviceNode client = Assert.Single(m.DeviceTask.GetRootBindingList());
+        Assert.Equal(Client, client.ToString());
+        var aps = client.ChildList;
+        Assert.Equal(new[] { (Math.Round(t0.AddSeconds(1).ToOADate(), 7), 40.0), (Math.Round(t0.AddSeconds(2).ToOADate(), 7), 35.0) },
+            Points(aps[Ap1].LineSeriesObj.SnrSeries));
+        Assert.Equal(new[] { (Math.Round(t0.AddSeconds(4).ToOADate(), 7), 45.0), (Math.Round(t0.AddSeconds(5).ToOADate(), 7), 44.0) },
+            Points(aps[Ap2].LineSeriesObj.SnrSeries));
+
+        var roaming = Assert.Single(client.GetMessage());
+        Assert.Equal("Roaming", roaming.EventName);
+        Assert.Equal($"Roaming from {Ap1} (35 dB) to {Ap2} (45 dB)", roaming.Message);
+
+        var pings = client.GetPingResultList();
+        Assert.Equal(2, pings.Count);
+        Assert.Equal("50", pings.Single(p => !p.Timeout).ResponseTime);
+        Assert.Equal(2, pings.Single(p => p.Timeout).Sequence);
+
+        // Back in the window: the client list, the chart of its APs and the network status.
+        app.Call("SetBindClientMacBox");
+        app.Ui(() =>
+        {
+            m.ChartControl.CustomRefresh();
+            m.NetworkStatusControl.CustomRefresh(1);
+            Assert.Same(client, m.ClientComboBox.SelectedItem);
+            Assert.NotNull(m.ChartControl.theChart.Series.FindByName(Ap1));
+            Assert.NotNull(m.ChartControl.theChart.Series.FindByName(Ap2));
+        });
+        app.ChangeServerState(RunState.OfflineStop);
+
+        // A file with no reports reads none, which File › Open reports as an empty file.
+        Load(WritePcap(dir, "pings.pcap", new[] { Ping(t0, IcmpV4TypeCode.EchoRequest, 3) }));
+        Assert.Equal(0, m.DataTask.RSSIReportCount);
+        app.ChangeServerState(RunState.OfflineStop);
+        Directory.Delete(dir, true);
+    }
+}
