@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
 
 namespace ScreenShotDemo
@@ -20,7 +21,12 @@ namespace ScreenShotDemo
                 {
                     g.CopyFromScreen(bounds.Location, Point.Empty, bounds.Size);
                 }
-                image.Save(filename, format);
+                // Written through a managed stream, which MONO_IOMAP maps, for the '\' before the
+                // file name.
+                using (FileStream file = new FileStream(filename, FileMode.Create))
+                {
+                    image.Save(file, format);
+                }
             }
         }
     }
