@@ -116,6 +116,6 @@ public class TraCaptureTests
             m.StopCapture();
             CaptureConfig.Default.Reload();
         });
-        Directory.Delete(dir, true);
+        // The workspace stays: a batch still on its way would otherwise find it gone and warn.
     }
 }

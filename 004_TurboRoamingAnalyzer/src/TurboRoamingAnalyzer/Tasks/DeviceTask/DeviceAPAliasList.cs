@@ -12,13 +12,14 @@ using TurboRoamingAnalyzer.Data;
 namespace TurboRoamingAnalyzer.Tasks.DeviceTask
 {
     /// <summary>
-    /// The alias file of devices and APs, one "MAC,IP,Alias[,Color[,Parent MAC]]" a line; a line
-    /// with a parent MAC is a device behind that one. Lines starting with '#' are comments.
+    /// The alias file of devices and APs, one "MAC,IP,Alias[,Color[,EnablePing[,Parent MAC]]]" a
+    /// line; a line with a parent MAC is a device behind that one. Lines starting with '#' are
+    /// comments.
     /// </summary>
     internal class DeviceAPAliasList
     {
         private const string ALIAS_FILE_NAME = "DeviceAPAlias.csv";
-        private const string ALIAS_FILE_HEADER = "# MAC,IP,Alias,Color,Parent MAC";
+        private const string ALIAS_FILE_HEADER = "# MAC,IP,Alias,Color,EnablePing,Parent MAC";
         private SharedManager _manager;
 
         public DeviceAPAliasList()
@@ -36,7 +37,7 @@ namespace TurboRoamingAnalyzer.Tasks.DeviceTask
             if (!File.Exists(_manager.MappingFilePath))
                 return;
 
-            List<string[]> subDevices = new List<string[]>();
+            List<Tuple<string, DeviceAlias>> subDevices = new List<Tuple<string, DeviceAlias>>();
             foreach (string line in File.ReadAllLines(_manager.MappingFilePath))
             {
                 if (line.Trim() == string.Empty || line.StartsWith("#"))
@@ -47,16 +48,16 @@ namespace TurboRoamingAnalyzer.Tasks.DeviceTask
                     continue;
                 if (fields.Length > 3 && int.TryParse(fields[3], out int color))
                     alias.Color = color;
-                if (fields.Length > 4 && fields[4] != string.Empty)
-                    subDevices.Add(fields);
+                if (fields.Length > 4 && bool.TryParse(fields[4], out bool enablePing))
+                    alias.EnablePing = enablePing;
+                if (fields.Length > 5 && fields[5] != string.Empty)
+                    subDevices.Add(Tuple.Create(fields[5], alias));
                 else
                     _manager.SetDeviceAlias(alias);
             }
-            foreach (string[] fields in subDevices)
+            foreach (var (parentMAC, alias) in subDevices)
             {
-                DeviceAlias parent = _manager.GetDeviceAlias(fields[4].ToUpper());
-                DeviceAlias alias = new DeviceAlias();
-                alias.ParseCsv(fields);
+                DeviceAlias parent = _manager.GetDeviceAlias(parentMAC.ToUpper());
                 if (parent != null)
                     parent.SubDeviceList[alias.IP] = alias;
             }
@@ -70,10 +71,10 @@ namespace TurboRoamingAnalyzer.Tasks.DeviceTask
             List<string> lines = new List<string>() { ALIAS_FILE_HEADER };
             foreach (DeviceAlias alias in _manager.DeviceAliasList.Values)
             {
-                lines.Add(string.Join(",", alias.MAC, alias.IP, alias.Alias, alias.Color));
+                lines.Add(string.Join(",", alias.MAC, alias.IP, alias.Alias, alias.Color, alias.EnablePing));
                 foreach (DeviceAlias sub in alias.SubDeviceList.Values)
                 {
-                    lines.Add(string.Join(",", sub.MAC, sub.IP, sub.Alias, sub.Color, alias.MAC));
+                    lines.Add(string.Join(",", sub.MAC, sub.IP, sub.Alias, sub.Color, sub.EnablePing, alias.MAC));
                 }
             }
             File.WriteAllLines(_manager.MappingFilePath, lines);
