@@ -75,6 +75,7 @@ public class TraViewTests
     static IEnumerable<RawCapture> Frames()
     {
         var f = new List<RawCapture>();
+        f.Add(Report(T0.AddSeconds(-1), Client, $"TS|0|{Client}|{Ap1}|40|-90"));    // a device's first report is dropped
         f.Add(Report(T0, Client, $"Handoff|1|{Client}|00:00:00:00:00:00|{Ap1}|0|40|0"));
         for (int i = 1; i <= 5; i++) f.Add(Report(T0.AddSeconds(i), Client, $"TS|{i}|{Client}|{Ap1}|{40 - i}|-9{i}"));
         f.Add(Report(T0.AddSeconds(6), Client, $"Handoff|1|{Client}|{Ap1}|{Ap2}|35|45|120"));
@@ -189,6 +190,7 @@ public class TraViewTests
             Assert.False(TheChart.Series["Roaming"].Enabled);
             F<CheckBox>(d, "showRoamingCheckBox").Checked = true;
             Assert.True(TheChart.Series["Roaming"].Enabled);
+            F<CheckBox>(d, "showIperfLinecheckBox").Checked = true;
             F<CheckBox>(d, "showIperfLinecheckBox").Checked = false;
             Assert.False(TheChart.Series["IperfBandwidth"].Enabled);
             DisplayConfig.Default.Reload();
@@ -235,7 +237,8 @@ public class TraViewTests
     [Fact]
     public void EventLogListsExportsAndMarksTheClientsEvents()
     {
-        WaitFor(app, () => EventGrid.Rows.Count == 3);
+        // The filter panel's clicks may have left a list computed while a series was off.
+        WaitFor(app, () => { app.Manager.MessageControl.CalculateAppear(); return EventGrid.Rows.Count == 3; });
         var events = app.Ui(() => EventGrid.Rows.Cast<DataGridViewRow>().Select(r => (MessageRecord)r.DataBoundItem).ToList());
         Assert.Equal(new[] { ("Association", T0), ("Roaming", T0.AddSeconds(6)), ("Disappear", T0.AddSeconds(12)) },
             events.Select(r => (r.EventName, r.RecordTime)));

@@ -905,9 +905,11 @@ namespace TurboRoamingAnalyzer.View.WinForm
                 // when the new list contains it.
                 this.ClientMacComboBox.DataSource = this._manager.DeviceTask.GetRootBindingList();
 
-                if (this.ClientMacComboBox.Items.Contains(oldSelect))
+                // The items are device nodes, so the choice is found by its text.
+                object oldItem = this.ClientMacComboBox.Items.Cast<object>().FirstOrDefault(item => item.ToString() == oldSelect);
+                if (oldItem != null)
                 {
-                    this.ClientMacComboBox.SelectedItem = oldSelect;
+                    this.ClientMacComboBox.SelectedItem = oldItem;
                 }
             }
 

@@ -65,7 +65,9 @@ namespace TurboRoamingAnalyzer.View.WinForm
         public void CustomRefresh(int sortColumn)
         {
             Reset();
-            foreach (DeviceNode client in _manager.DeviceTask.GetRootBindingList())
+            // Read from the tree itself: each read of GetRootBindingList empties the list the client
+            // box is bound to.
+            foreach (DeviceNode client in _manager.DeviceTask.RootDeviceNode.ChildList.Values)
             {
                 foreach (PingPacket packet in client.GetPingResultList())
                 {
