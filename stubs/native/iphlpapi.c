@@ -1,8 +1,9 @@
 /*
  * Stand-in for the Windows system calls the code P/Invokes, which do not exist under Mono on Linux:
  * IPHLPAPI.dll SendARP and GetIpNetTable (answered from the system's ARP table, /proc/net/arp) and
- * Kernel32.dll Wow64EnableWow64FsRedirection (there is no WOW64 file system redirection here).
- * Mapped to the DLL names by the dllmap entries in Selmeria.dll.config and PackLibrary.dll.config.
+ * Kernel32.dll Wow64EnableWow64FsRedirection (there is no WOW64 file system redirection here) and
+ * GetDiskFreeSpaceEx (statvfs). Mapped to the DLL names by the dllmap entries in Selmeria.dll.config,
+ * PackLibrary.dll.config and the program's TurboRoamingAnalyzer.exe.config.
  */
 #include <stdint.h>
 #include <stdio.h>
@@ -10,6 +11,7 @@
 #include <string.h>
 #include <arpa/inet.h>
 #include <net/if.h>
+#include <sys/statvfs.h>
 
 #define NO_ERROR 0
 #define ERROR_BAD_NET_NAME 67
@@ -133,5 +135,34 @@ uint32_t GetIpNetTable(void *pIpNetTable, uint32_t *pdwSize, int32_t bOrder)
 int32_t Wow64EnableWow64FsRedirection(int32_t Wow64FsEnableRedirection)
 {
     (void)Wow64FsEnableRedirection;
+    return 1;
+}
+
+/*
+ * Free space of the file system holding the directory. A path that is not there, such as the
+ * Windows drive root "/wo:\" the program makes of a Linux path, is cut back to its nearest
+ * existing parent. Returns 0 when not even "/" can be read.
+ */
+int32_t GetDiskFreeSpaceEx(const char *lpDirectoryName, uint64_t *lpFreeBytesAvailable,
+                           uint64_t *lpTotalNumberOfBytes, uint64_t *lpTotalNumberOfFreeBytes)
+{
+    char path[4096];
+    struct statvfs st;
+    snprintf(path, sizeof path, "%s", lpDirectoryName != NULL && lpDirectoryName[0] != '\0' ? lpDirectoryName : "/");
+    while (statvfs(path, &st) != 0) {
+        char *slash = strrchr(path, '/');
+        if (strcmp(path, "/") == 0)
+            return 0;
+        if (slash == NULL || slash == path)
+            strcpy(path, "/");
+        else
+            *slash = '\0';
+    }
+    if (lpFreeBytesAvailable != NULL)
+        *lpFreeBytesAvailable = (uint64_t)st.f_bavail * st.f_frsize;
+    if (lpTotalNumberOfBytes != NULL)
+        *lpTotalNumberOfBytes = (uint64_t)st.f_blocks * st.f_frsize;
+    if (lpTotalNumberOfFreeBytes != NULL)
+        *lpTotalNumberOfFreeBytes = (uint64_t)st.f_bfree * st.f_frsize;
     return 1;
 }
