@@ -82,7 +82,9 @@ public class TraApp : IDisposable
 
     public void Dispose()
     {
-        Ui(() => Main.Close());
+        // A test may have closed the window already (File › Exit).
+        if (!Main.IsDisposed && Main.IsHandleCreated)
+            Ui(() => Main.Close());
     }
 }
 
