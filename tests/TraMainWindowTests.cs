@@ -29,6 +29,9 @@ public class TraApp : IDisposable
             {
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
+                // The alias file the window saves on close, out of the test host's folder; none to start.
+                SharedManager.Instance.MappingFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tra-test-aliases.csv");
+                System.IO.File.Delete(SharedManager.Instance.MappingFilePath);
                 Main = new MainView();
                 Main.Shown += (s, e) => shown.Set();
                 Application.Run(Main);
