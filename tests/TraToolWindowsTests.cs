@@ -185,7 +185,7 @@ public class TraToolWindowsTests
         string image = Directory.GetFiles(dir, "*.png", SearchOption.AllDirectories).Single();
         Assert.Equal("CaptureImage_" + app.Ui(() => m.ClientComboBox.SelectedItem.ToString()).Replace(':', '_'), Path.GetFileName(Path.GetDirectoryName(image)));
         using (var png = System.Drawing.Image.FromFile(image))
-            Assert.Equal(app.Ui(() => app.Field<TableLayoutPanel>("mainTableLayoutPanel").ClientSize), png.Size);
+            Assert.Equal(app.Ui(() => app.Field<TableLayoutPanel>("mainTableLayoutPanel").Size), png.Size);
         Directory.Delete(dir, true);
     }
 }
