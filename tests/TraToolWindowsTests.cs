@@ -84,7 +84,8 @@ public class TraToolWindowsTests
     public void PreferencesEditAndSaveTheCaptureSettings()
     {
         var m = app.Manager;
-        string oldDir = m.IOTask.CaptureDirPath, oldPort = CaptureConfig.Default.RSSIReportPort;
+        string oldDir = m.IOTask.CaptureDirPath;
+        CaptureConfig.Default.RSSIReportPort = "514";
         string dir = Path.Combine(Path.GetTempPath(), "tra-workspace");
         app.Main.BeginInvoke(new Action(() => app.Field<ToolStripMenuItem>("ToolPreferences").PerformClick()));
         var view = OpenForm("Preferences");
@@ -107,7 +108,7 @@ public class TraToolWindowsTests
         Assert.Equal((dir + Path.DirectorySeparatorChar, false, 1, 600, true),
             (m.IOTask.CaptureDirPath, m.SavePcap, m.SelectCaptureWay, m.IOTask.CaptureFileScaleTime, m.EnableSaveImage));
 
-        CaptureConfig.Default.RSSIReportPort = oldPort;
+        CaptureConfig.Default.RSSIReportPort = "514";
         CaptureConfig.Default.enableTLS = false;
         CaptureConfig.Default.certificatePath = CaptureConfig.Default.certificatePassword = "";
         CaptureConfig.Default.Save();
