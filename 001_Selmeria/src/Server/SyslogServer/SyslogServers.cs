@@ -32,9 +32,12 @@ namespace Selmeria.Server.SyslogServer
         {
             if (!IsStart)
             {
-                // IsStart takes Init's result, so a failed Init leaves the server stopped and
-                // Start can be retried.
-                IsStart = Init();
+                // The loops Init starts run while IsStart, so it is set first; it then takes Init's
+                // result, so a failed Init leaves the server stopped and Start can be retried.
+                var started = false;
+                IsStart = true;
+                try { started = Init(); }
+                finally { IsStart = started; }
             }
             return IsStart;
         }
