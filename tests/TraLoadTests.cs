@@ -22,9 +22,6 @@ public class TraLoadTests
     public TraLoadTests(TraApp app) { this.app = app; }
 
     const string Client = "AA:BB:CC:00:00:01", Ap1 = "AA:BB:CC:00:0A:01", Ap2 = "AA:BB:CC:00:0A:02";
-    static readonly PhysicalAddress Reporter = PhysicalAddress.Parse("02-00-00-00-07-01");
-    static readonly PhysicalAddress ClientMac = PhysicalAddress.Parse(Client.Replace(':', '-'));
-
     internal static RawCapture Frame(DateTime t, PhysicalAddress src, PhysicalAddress dst, string srcIp, string dstIp, Packet payload)
     {
         var ip = new IPv4Packet(IPAddress.Parse(srcIp), IPAddress.Parse(dstIp)) { PayloadPacket = payload };
@@ -33,26 +30,9 @@ public class TraLoadTests
         return new RawCapture(LinkLayers.Ethernet, new PosixTimeval(t.ToUniversalTime()), eth.Bytes);
     }
 
-    static RawCapture Report(DateTime t, string payload) =>
-        Frame(t, Reporter, ClientMac, "127.0.0.3", "127.0.0.1", new UdpPacket(40000, 514) { PayloadData = Encoding.ASCII.GetBytes(payload) });
+    static RawCapture Report(DateTime t, string payload) => TraViewTests.Report(t, Client, payload);
 
-    static RawCapture Ping(DateTime t, IcmpV4TypeCode type, ushort seq)
-    {
-        var icmp = new IcmpV4Packet(new ByteArraySegment(new byte[8])) { TypeCode = type, Id = 7, Sequence = seq };
-        return type == IcmpV4TypeCode.EchoRequest
-            ? Frame(t, Reporter, ClientMac, "127.0.0.3", "127.0.0.4", icmp)
-            : Frame(t, ClientMac, Reporter, "127.0.0.4", "127.0.0.3", icmp);
-    }
-
-    static string WritePcap(string dir, string name, IEnumerable<RawCapture> frames)
-    {
-        string path = Path.Combine(dir, name);
-        var writer = new CaptureFileWriterDevice(path, FileMode.Create);
-        writer.Open(LinkLayers.Ethernet);
-        foreach (var f in frames) writer.Write(f);
-        writer.Close();
-        return path;
-    }
+    static RawCapture Ping(DateTime t, IcmpV4TypeCode type, ushort seq) => TraViewTests.Ping(t, type, seq, Client);
 
     void Load(string file)
     {
@@ -72,10 +52,8 @@ public class TraLoadTests
     [Fact]
     public void PcapLoadsIntoClientListChartEventLogAndNetworkStatus()
     {
-        string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
         DateTime t0 = DateTime.Today.AddHours(10);
-        string file = WritePcap(dir, "roam.pcap", new[]
+        string file = TraViewTests.WritePcap("roam.pcap", new[]
         {
             Report(t0, $"TS|0|{Client}|{Ap1}|41|-95"),             // a device's first report is dropped
             Report(t0.AddSeconds(1), $"TS|1|{Client}|{Ap1}|40|-95"),
@@ -91,7 +69,7 @@ public class TraLoadTests
 
         var m = app.Manager;
         Assert.Equal(5, m.DataTask.RSSIReportCount);
-        Assert.Equal("roam.pcap", m.LoadFileName);
+        Assert.Equal(Path.GetFileName(file), m.LoadFileName);
 
         DeviceNode client = Assert.Single(m.DeviceTask.GetRootBindingList());
         Assert.Equal(Client, client.ToString());
@@ -123,9 +101,8 @@ public class TraLoadTests
         app.ChangeServerState(RunState.OfflineStop);
 
         // A file with no reports reads none, which File › Open reports as an empty file.
-        Load(WritePcap(dir, "pings.pcap", new[] { Ping(t0, IcmpV4TypeCode.EchoRequest, 3) }));
+        Load(TraViewTests.WritePcap("pings.pcap", new[] { Ping(t0, IcmpV4TypeCode.EchoRequest, 3) }));
         Assert.Equal(0, m.DataTask.RSSIReportCount);
         app.ChangeServerState(RunState.OfflineStop);
-        Directory.Delete(dir, true);
     }
 }

@@ -53,10 +53,10 @@ public class TraViewTests
         TraLoadTests.Frame(t, PhysicalAddress.Parse("02-00-00-00-09-01"), PhysicalAddress.Parse(mac.Replace(':', '-')),
             "127.0.0.3", "127.0.0.1", new UdpPacket(40000, 514) { PayloadData = Encoding.ASCII.GetBytes(payload) });
 
-    internal static RawCapture Ping(DateTime t, IcmpV4TypeCode type, ushort seq)
+    internal static RawCapture Ping(DateTime t, IcmpV4TypeCode type, ushort seq, string mac = Client)
     {
         var icmp = new IcmpV4Packet(new ByteArraySegment(new byte[8])) { TypeCode = type, Id = 9, Sequence = seq };
-        PhysicalAddress me = PhysicalAddress.Parse("02-00-00-00-09-01"), client = PhysicalAddress.Parse(Client.Replace(':', '-'));
+        PhysicalAddress me = PhysicalAddress.Parse("02-00-00-00-09-01"), client = PhysicalAddress.Parse(mac.Replace(':', '-'));
         return type == IcmpV4TypeCode.EchoRequest
             ? TraLoadTests.Frame(t, me, client, "127.0.0.3", "127.0.0.9", icmp)
             : TraLoadTests.Frame(t, client, me, "127.0.0.9", "127.0.0.3", icmp);
