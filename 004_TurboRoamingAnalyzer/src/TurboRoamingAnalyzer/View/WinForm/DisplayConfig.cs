@@ -3,7 +3,7 @@ namespace TurboRoamingAnalyzer.View.WinForm
     /// <summary>
     /// Display settings: panels shown, data type, threshold and chart lines. Saved per user with Save().
     /// </summary>
-    internal sealed partial class DisplayConfig : global::System.Configuration.ApplicationSettingsBase
+    internal sealed partial class DisplayConfig : UserSettings
     {
         private static DisplayConfig defaultInstance = ((DisplayConfig)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new DisplayConfig())));
 
@@ -13,19 +13,6 @@ namespace TurboRoamingAnalyzer.View.WinForm
             {
                 return defaultInstance;
             }
-        }
-
-        /// <summary>
-        /// Mono writes a setting never assigned since the start as an empty value, which replaces its
-        /// default at the next start; so each setting is assigned its value before saving.
-        /// </summary>
-        public override void Save()
-        {
-            foreach (global::System.Configuration.SettingsProperty property in this.Properties)
-            {
-                this[property.Name] = this[property.Name];
-            }
-            base.Save();
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
