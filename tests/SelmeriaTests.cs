@@ -60,6 +60,10 @@ public class SelmeriaTests
         Assert.Equal(message, Encoding.ASCII.GetString(udp.PayloadData));
         Assert.Equal(srcPort, udp.SourcePort);
         Assert.Equal(destPort, udp.DestinationPort);
+        Assert.True(udp.ValidUdpChecksum);
+        var parsed = new UserUdpPacket(udp.Bytes);
+        Assert.Equal(srcPort, parsed.SrcPort);
+        Assert.Equal(destPort, parsed.DestPort);
         // 127.0.0.1 is in no ARP table: the stand-in's SendARP finds nothing and the MAC stays all-zero.
         Assert.Equal("000000000000", eth.SourceHardwareAddress.ToString());
         Assert.Equal("000000000000", eth.DestinationHardwareAddress.ToString());
@@ -87,6 +91,16 @@ public class SelmeriaTests
         Assert.Throws<SocketException>(() => BindUdpAlone(port));
         server.Stop();
         BindUdpAlone(port).Close();
+
+        // Without a logger it still hands datagrams on.
+        server.logger = null;
+        Assert.True(server.Start());
+        using (var client = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+        {
+            client.Send(new byte[] { (byte)'x' }, 1, new IPEndPoint(IPAddress.Loopback, port));
+            AssertSyslogFrame(received, "x", ((IPEndPoint)client.Client.LocalEndPoint).Port, port);
+        }
+        server.Stop();
     }
 
     [Fact]

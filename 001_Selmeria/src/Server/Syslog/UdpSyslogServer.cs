@@ -42,7 +42,7 @@ namespace Selmeria.Server.Syslog
         {
             Task.Run(() =>
             {
-                logger.Info($@"{LoggerText} : {string.Format($@"Client is Connection")}");
+                logger?.Info($@"{LoggerText} : {string.Format($@"Client is Connection")}");
 
                 var uid = Guid.NewGuid().ToString();
                 while (IsStart)
@@ -83,7 +83,7 @@ namespace Selmeria.Server.Syslog
                     }
                 }
 
-                logger.Info($@"{LoggerText} : {string.Format($@"Client is disconnected")}");
+                logger?.Info($@"{LoggerText} : {string.Format($@"Client is disconnected")}");
             });
 
         }

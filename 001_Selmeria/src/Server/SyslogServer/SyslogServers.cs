@@ -36,8 +36,14 @@ namespace Selmeria.Server.SyslogServer
                 // result, so a failed Init leaves the server stopped and Start can be retried.
                 var started = false;
                 IsStart = true;
-                try { started = Init(); }
-                finally { IsStart = started; }
+                try
+                {
+                    started = Init();
+                }
+                finally
+                {
+                    IsStart = started;
+                }
             }
             return IsStart;
         }

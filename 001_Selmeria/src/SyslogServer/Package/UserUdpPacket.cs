@@ -24,10 +24,9 @@ namespace Selmeria.SyslogServer.Package
             {
                 InternetSrcIP = new byte[4];
                 InternetDestIP = new byte[4];
-                // Ports are read in machine order, but GetHeader reverses them, so a parse then
-                // rebuild round trip swaps the port bytes on little-endian hosts.
-                SrcPort = BitConverter.ToUInt16(raw, 0);
-                DestPort = BitConverter.ToUInt16(raw, 2);
+                // Ports are read in network order, as GetHeader writes them.
+                SrcPort = (UInt16)((raw[0] << 8) + raw[1]);
+                DestPort = (UInt16)((raw[2] << 8) + raw[3]);
                 base.Payload = raw.Skip(8).ToArray();
             }
             else
@@ -137,9 +136,8 @@ namespace Selmeria.SyslogServer.Package
             target.AddRange(InternetDestIP);
             target.AddRange(TransportProtocol);
             target.AddRange(BitConverter.GetBytes((UInt16)Length).Reverse());
-            // Port bytes go in machine order here, unlike GetHeader, which writes them big-endian.
-            target.AddRange(_srcPort);
-            target.AddRange(_destPort);
+            target.AddRange(BitConverter.GetBytes(SrcPort).Reverse());
+            target.AddRange(BitConverter.GetBytes(DestPort).Reverse());
             target.AddRange(BitConverter.GetBytes((UInt16)Length).Reverse());
             target.AddRange(base.Payload);
             // An odd total gets a zero pad byte so the last word is complete.
@@ -155,9 +153,9 @@ namespace Selmeria.SyslogServer.Package
                 cut += target[i * 2 + 1];
                 tem += cut;
             }
-            // A single fold; a sum over large payloads can carry again and that carry is lost.
+            // Two folds: the first can carry once more, the second takes that carry in.
             tem = (tem & 0xffff) + (tem >> 16);
-            tem = tem & 0xffff;
+            tem = (tem & 0xffff) + (tem >> 16);
 
             return new byte[] { (byte)(BitConverter.GetBytes(tem)[1] ^ 0xff), (byte)(BitConverter.GetBytes(tem)[0] ^ 0xff) };
         }
