@@ -14,6 +14,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public bool TruncatedLabels { get; set; }
 
         public string Format { get; set; } = string.Empty;
+
+        public Color ForeColor { get; set; } = Color.Black;
     }
 
     /// <summary>Grid lines; an Interval of 0 or NaN follows the axis labels.</summary>
@@ -57,7 +59,14 @@ namespace System.Windows.Forms.DataVisualization.Charting
     /// <summary>A strip across the plot from IntervalOffset, StripWidth wide, with a text.</summary>
     public class StripLine
     {
-        public double IntervalOffset { get; set; }
+        internal Axis Axis;
+        private double _intervalOffset;
+
+        public double IntervalOffset
+        {
+            get { return _intervalOffset; }
+            set { _intervalOffset = value; Axis?.Area.Chart?.Invalidate(); }
+        }
 
         public double StripWidth { get; set; }
 
@@ -86,6 +95,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class StripLinesCollection : Collection<StripLine>
     {
+        internal Axis Axis;
+
+        protected override void InsertItem(int index, StripLine item)
+        {
+            item.Axis = Axis;
+            base.InsertItem(index, item);
+        }
     }
 
     /// <summary>The visible part of an axis: the whole data range, or a zoomed view with saved states to go back to.</summary>
@@ -193,6 +209,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Vertical = vertical;
             Secondary = secondary;
             ScaleView = new AxisScaleView(this);
+            StripLines = new StripLinesCollection { Axis = this };
         }
 
         internal readonly ChartArea Area;
@@ -233,7 +250,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public AxisScrollBar ScrollBar { get; private set; } = new AxisScrollBar();
 
-        public StripLinesCollection StripLines { get; private set; } = new StripLinesCollection();
+        public StripLinesCollection StripLines { get; private set; }
 
         public string Title { get; set; } = string.Empty;
 

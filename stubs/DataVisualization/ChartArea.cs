@@ -18,6 +18,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
     /// <summary>Position of an element in percent of its container.</summary>
     public class ElementPosition
     {
+        internal ChartArea Area;
+        private float _height;
+
         public bool Auto { get; set; } = true;
 
         public float X { get; set; }
@@ -26,7 +29,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public float Width { get; set; }
 
-        public float Height { get; set; }
+        public float Height
+        {
+            get { return _height; }
+            set { _height = value; Area?.Chart?.Invalidate(); }
+        }
 
         internal RectangleF Of(RectangleF r)
         {
@@ -70,6 +77,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
     /// <summary>A plotting area with four axes; series name it by its Name.</summary>
     public class ChartArea : ChartNamedElement
     {
+        private bool _visible = true;
+
         public ChartArea()
         {
             AxisX = new Axis(this, false, false);
@@ -78,6 +87,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             AxisY2 = new Axis(this, true, true);
             CursorX = new Cursor(this);
             CursorY = new Cursor(this);
+            Position = new ElementPosition { Area = this };
         }
 
         internal Chart Chart;
@@ -94,7 +104,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public Cursor CursorY { get; private set; }
 
-        public ElementPosition Position { get; private set; } = new ElementPosition();
+        public ElementPosition Position { get; private set; }
 
         public ElementPosition InnerPlotPosition { get; private set; } = new ElementPosition();
 
@@ -106,7 +116,11 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public Color ShadowColor { get; set; } = Color.FromArgb(128, 0, 0, 0);
 
-        public bool Visible { get; set; } = true;
+        public bool Visible
+        {
+            get { return _visible; }
+            set { _visible = value; Chart?.Invalidate(); }
+        }
 
         /// <summary>The series drawn in this area: those naming it, and those naming no area when it is the first.</summary>
         internal List<Series> AreaSeries(bool enabledOnly)
