@@ -2,10 +2,10 @@
 // work: the enumerations the program sets.
 namespace System.Windows.Forms.DataVisualization.Charting
 {
-    public enum AntiAliasingStyles { None = 0, Text = 1, Graphics = 2, All = 3 }
+    public enum AntiAliasingStyles { None = 0, Graphics = 2, All = 3 }
 
     [Flags]
-    public enum AreaAlignmentOrientations { None = 0, Vertical = 1, Horizontal = 2, All = 3 }
+    public enum AreaAlignmentOrientations { None = 0, Vertical = 1, All = 3 }
 
     public enum AxisEnabled { Auto, True, False }
 
@@ -14,24 +14,24 @@ namespace System.Windows.Forms.DataVisualization.Charting
     [Flags]
     public enum LabelAutoFitStyles { None = 0, IncreaseFont = 1, DecreaseFont = 2 }
 
-    public enum DateTimeIntervalType { Auto, Number, Years, Months, Weeks, Days, Hours, Minutes, Seconds, Milliseconds, NotSet }
+    public enum DateTimeIntervalType { Auto, Number, Years, Months, Weeks, Hours, Minutes, Seconds, Milliseconds, NotSet }
 
-    public enum TickMarkStyle { None, OutsideArea, InsideArea, AcrossAxis }
+    public enum TickMarkStyle { OutsideArea, InsideArea, AcrossAxis }
 
     public enum ChartDashStyle { NotSet, Dash, Solid }
 
     public enum IntervalAutoMode { FixedCount, VariableCount }
 
     [Flags]
-    public enum ScrollBarButtonStyles { None = 0, SmallScroll = 1, ResetZoom = 2, All = 3 }
+    public enum ScrollBarButtonStyles { None = 0, SmallScroll = 1, All = 3 }
 
-    public enum ChartImageAlignmentStyle { TopLeft, Top, TopRight, Right, BottomRight, Bottom, BottomLeft, Left, Center }
+    public enum ChartImageAlignmentStyle { Bottom }
 
-    public enum SeriesChartType { Point, FastPoint, Line, FastLine, Stock }
+    public enum SeriesChartType { FastPoint, Line, FastLine, Stock }
 
     public enum ChartValueType { Auto, Time }
 
     public enum MarkerStyle { None, Square, Circle, Cross }
 
-    public enum PointSortOrder { Ascending, Descending }
+    public enum PointSortOrder { Ascending }
 }

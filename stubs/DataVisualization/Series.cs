@@ -81,11 +81,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         private int? _markerSize, _borderWidth;
         private ChartDashStyle? _borderDashStyle;
 
-        public DataPoint()
-        {
-            YValues = new double[] { 0 };
-        }
-
         public DataPoint(double xValue, double yValue)
         {
             XValue = xValue;
