@@ -267,9 +267,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>Stable sort of the points by the named value ("X", "Y", "Y2"...).</summary>
         public void Sort(PointSortOrder pointSortOrder, string sortBy)
         {
-            Points.Reorder(pointSortOrder == PointSortOrder.Ascending
-                ? Points.OrderBy(p => p.GetValueByName(sortBy))
-                : Points.OrderByDescending(p => p.GetValueByName(sortBy)));
+            Points.Reorder(Points.OrderBy(p => p.GetValueByName(sortBy)));
         }
 
         /// <summary>Releases the points; the series keeps an empty collection.</summary>
