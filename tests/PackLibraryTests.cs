@@ -29,14 +29,6 @@ public class PackLibraryTests
         return path;
     }
 
-    static bool WaitFor(Func<bool> cond, int ms = 5000)
-    {
-        var sw = Stopwatch.StartNew();
-        while (!cond() && sw.ElapsedMilliseconds < ms) Thread.Sleep(20);
-        return cond();
-    }
-
-    // Job 1
     [Fact]
     public void TaskEngine_RunsTasksAtTheirIntervalAndStopsThem()
     {
@@ -44,7 +36,7 @@ public class PackLibraryTests
         var engine = new TaskEngine();
         engine.addTask(task);
         engine.startEngine();
-        Assert.True(WaitFor(() => task.Runs >= 3));
+        Assert.True(Helpers.WaitFor(() => task.Runs >= 3));
         engine.stopEngine();
         Thread.Sleep(150);
         int stopped = task.Runs;
@@ -54,7 +46,7 @@ public class PackLibraryTests
         // SetTimerInterval restarts the timer with the new interval (seconds).
         task.SetTimerInterval(0.1f);
         Assert.Equal(100, task.TaskTimer.Interval);
-        Assert.True(WaitFor(() => task.Runs > stopped));
+        Assert.True(Helpers.WaitFor(() => task.Runs > stopped));
         task.StopTask();
         Assert.False(task.TaskTimer.Enabled);
 
@@ -64,7 +56,6 @@ public class PackLibraryTests
         Assert.Null(never.TaskTimer);
     }
 
-    // Job 2
     [Fact]
     public void MemoryQueue_CopiesDrainsAndClears_CommandPoolLendsLists()
     {
@@ -87,7 +78,6 @@ public class PackLibraryTests
         Assert.Same(lists[3], pool.getCmdList());
     }
 
-    // Job 3
     [Fact]
     public void Crypto_RoundTripsOnlyWithTheSameSecret()
     {
@@ -107,7 +97,6 @@ public class PackLibraryTests
         return vo;
     }
 
-    // Job 4
     [Fact]
     public void ValidHelper_ChecksRulesAndReportsTheFirstViolation()
     {
@@ -145,7 +134,6 @@ public class PackLibraryTests
         Assert.StartsWith("Error: IP in row 2", Check(localized, "3", "255.255.255.255").ViolateMessage);
     }
 
-    // Job 5
     [Fact]
     public void ConfDisplayManager_FindsTheShownEntriesOfASection()
     {
@@ -168,7 +156,6 @@ public class PackLibraryTests
         Assert.Empty(manager.DisplayEntries);
     }
 
-    // Job 6
     [Fact]
     public void CoreUtility_ConfXmlRoundTripsOntoADevice()
     {
@@ -283,7 +270,6 @@ public class PackLibraryTests
         Assert.Equal("M12-US", CoreUtility.identifyDeviceModel("M12-US"));
     }
 
-    // Job 7
     [Fact]
     public void StringTokenizer_AndManagerBindUIText()
     {

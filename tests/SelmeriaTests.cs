@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Concurrent;
-using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
@@ -22,23 +20,6 @@ public class SelmeriaTests
         var config = new NLog.Config.LoggingConfiguration();
         config.AddRuleForAllLevels(log);
         return new NLog.LogFactory(config).GetLogger("test");
-    }
-
-    internal static int FreePort()
-    {
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return port;
-    }
-
-    internal static void Run(string file, string args, string dir)
-    {
-        var p = Process.Start(new ProcessStartInfo(file, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true });
-        string err = p.StandardError.ReadToEnd();
-        p.WaitForExit();
-        Assert.True(p.ExitCode == 0, file + " " + args + ": " + err);
     }
 
     // Mono binds with SO_REUSEADDR, which lets a second such socket share a UDP port; this one asks to bind alone.
@@ -74,7 +55,7 @@ public class SelmeriaTests
     public void UdpServerHandsDatagramOnAsFrameAndStops()
     {
         var logger = MemoryLogger(out var log);
-        int port = FreePort();
+        int port = Helpers.FreePort();
         var received = new BlockingCollection<UserPacket>();
         var server = new UdpSyslogServer(IPAddress.Loopback, port) { logger = logger };
         server.ReceiveDataMethod = (uid, up) => received.Add(up);
@@ -106,7 +87,7 @@ public class SelmeriaTests
     [Fact]
     public void UdpServerNoProcessHoldsPortAndCallsNobody()
     {
-        int port = FreePort();
+        int port = Helpers.FreePort();
         int calls = 0;
         var server = new UdpSyslogServerNoProcess(IPAddress.Loopback, port);
         server.ReceiveDataMethod = (uid, up) => Interlocked.Increment(ref calls);
@@ -133,16 +114,14 @@ public class SelmeriaTests
     {
         string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
-        Run("openssl", "req -x509 -newkey rsa:2048 -nodes -keyout key.pem -out cert.pem -days 1 -subj /CN=localhost", dir);
-        Run("openssl", "pkcs12 -export -legacy -in cert.pem -inkey key.pem -out server.pfx -passout pass:secret", dir);
-        string pfx = Path.Combine(dir, "server.pfx");
+        string pfx = Helpers.Certificate(dir);
 
-        var wrong = new TlsSyslogServer(IPAddress.Loopback, FreePort(), pfx, "wrong") { logger = MemoryLogger(out var wrongLog) };
+        var wrong = new TlsSyslogServer(IPAddress.Loopback, Helpers.FreePort(), pfx, "wrong") { logger = MemoryLogger(out var wrongLog) };
         Assert.Throws<Exception>(() => wrong.Start());
         Assert.Contains(wrongLog.Logs, l => l.StartsWith("Error|TLS Syslog Server"));
 
         var logger = MemoryLogger(out var log);
-        int port = FreePort();
+        int port = Helpers.FreePort();
         var received = new BlockingCollection<UserPacket>();
         var server = new TlsSyslogServer(IPAddress.Loopback, port, pfx, "secret") { logger = logger };
         server.ReceiveDataMethod = (uid, up) => received.Add(up);

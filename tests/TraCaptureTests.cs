@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -22,13 +21,6 @@ public class TraCaptureTests
     readonly TraApp app;
     public TraCaptureTests(TraApp app) { this.app = app; }
 
-    static bool WaitFor(Func<bool> done, int timeoutMs = 20000)
-    {
-        var sw = Stopwatch.StartNew();
-        while (!done() && sw.ElapsedMilliseconds < timeoutMs) Thread.Sleep(200);
-        return done();
-    }
-
     static List<string> ReportsIn(string pcap)
     {
         var reports = new List<string>();
@@ -49,13 +41,9 @@ public class TraCaptureTests
         var m = app.Manager;
         string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
         Directory.CreateDirectory(dir);
-        foreach (var args in new[] { "req -x509 -newkey rsa:2048 -nodes -keyout key.pem -out cert.pem -days 1 -subj /CN=localhost",
-                                     "pkcs12 -export -legacy -in cert.pem -inkey key.pem -out server.pfx -passout pass:secret" })
-            Process.Start(new ProcessStartInfo("openssl", args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true }).WaitForExit();
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
+        string pfx = Helpers.Certificate(dir);
+        int port = Helpers.FreePort();
+        var (adapter, oldDir, oldSize) = (m.IOTask.SelectAdapter, m.IOTask.CaptureDirPath, m.IOTask.CaptureSize);
 
         app.Ui(() =>
         {
@@ -65,7 +53,7 @@ public class TraCaptureTests
             CaptureConfig.Default.RSSIReportPort = port.ToString();
             CaptureConfig.Default.enableUDP = true;
             CaptureConfig.Default.enableTLS = true;
-            CaptureConfig.Default.certificatePath = dir + "server.pfx";
+            CaptureConfig.Default.certificatePath = pfx;
             CaptureConfig.Default.certificatePassword = "secret";
         });
         app.Call("CaptureBtn_Click", null, EventArgs.Empty);
@@ -89,7 +77,7 @@ public class TraCaptureTests
                 }
                 Thread.Sleep(50);
             }
-            Assert.True(WaitFor(() => app.Ui(() => m.DeviceTask.GetRootBindingList().Count == 2)), "clients from UDP and TLS reports");
+            Assert.True(Helpers.WaitFor(() => app.Ui(() => m.DeviceTask.GetRootBindingList().Count == 2)), "clients from UDP and TLS reports");
         }
 
         app.Ui(() =>
@@ -98,7 +86,7 @@ public class TraCaptureTests
             Assert.Contains(client, app.Field<ComboBox>("ClientMacComboBox").Items.Cast<object>());
             Assert.NotEmpty(client.ChildList["AA:BB:CC:00:0B:01"].LineSeriesObj.SnrSeries.Points);
         });
-        Assert.True(WaitFor(() => Directory.GetFiles(dir, "*.pcap").Length >= 2), "a second file after rotation by size");
+        Assert.True(Helpers.WaitFor(() => Directory.GetFiles(dir, "*.pcap").Length >= 2), "a second file after rotation by size");
 
         app.Call("CaptureBtn_Click", null, EventArgs.Empty);
         Assert.Equal(RunState.OnlineStop, m.ServerState);
@@ -110,11 +98,12 @@ public class TraCaptureTests
         app.Ui(() => CaptureConfig.Default.certificatePath = dir + "missing.pfx");
         app.CallAsync("CaptureBtn_Click", null, EventArgs.Empty);
         Assert.Contains("TLS Server runs fails", app.CloseMessageBox("Warning"));
-        Assert.True(WaitFor(() => app.Ui(() => m.ServerState == RunState.OnlineStop && app.Field<System.Windows.Forms.Control>("CaptureBtn").Enabled)));
+        Assert.True(Helpers.WaitFor(() => app.Ui(() => m.ServerState == RunState.OnlineStop && app.Field<System.Windows.Forms.Control>("CaptureBtn").Enabled)));
         app.Ui(() =>
         {
             m.StopCapture();
             CaptureConfig.Default.Reload();
+            (m.IOTask.SelectAdapter, m.IOTask.CaptureDirPath, m.IOTask.CaptureSize) = (adapter, oldDir, oldSize);
         });
         // The workspace stays: a batch still on its way would otherwise find it gone and warn.
     }

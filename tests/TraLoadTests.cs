@@ -4,15 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
-using System.Text;
-using System.Windows.Forms;
 using PacketDotNet;
-using PacketDotNet.Utils;
 using SharpPcap;
-using SharpPcap.LibPcap;
 using TurboRoamingAnalyzer.Data;
-using TurboRoamingAnalyzer.View;
-using TurboRoamingAnalyzer.View.WinForm;
 using Xunit;
 
 [Collection("TRA")]
@@ -34,18 +28,6 @@ public class TraLoadTests
 
     static RawCapture Ping(DateTime t, IcmpV4TypeCode type, ushort seq) => TraViewTests.Ping(t, type, seq, Client);
 
-    void Load(string file)
-    {
-        // As File › Open does after its dialog: offline state, then the progress form's loading task.
-        app.ChangeServerState(RunState.OfflineStart);
-        app.Ui(() =>
-        {
-            app.Manager.ProcessForm = new ProcessForm { TaskMode = TimeConsumeTaskMode.LoadingFile };
-            app.Manager.ProcessForm.TaskParameterList.Add(new[] { file });
-            app.Manager.ProcessForm.ShowDialog(app.Main);
-        });
-    }
-
     static IEnumerable<(double, double)> Points(System.Windows.Forms.DataVisualization.Charting.Series s) =>
         s.Points.Where(p => !p.IsEmpty).Select(p => (Math.Round(p.XValue, 7), p.YValues[0]));
 
@@ -65,7 +47,7 @@ public class TraLoadTests
             Ping(t0.AddSeconds(5.25), IcmpV4TypeCode.EchoReply, 1),
             Ping(t0.AddSeconds(5.5), IcmpV4TypeCode.EchoRequest, 2),
         });
-        Load(file);
+        Assert.Null(app.OpenFile(file));
 
         var m = app.Manager;
         Assert.Equal(5, m.DataTask.RSSIReportCount);
@@ -88,21 +70,16 @@ public class TraLoadTests
         Assert.Equal("50", pings.Single(p => !p.Timeout).ResponseTime);
         Assert.Equal(2, pings.Single(p => p.Timeout).Sequence);
 
-        // Back in the window: the client list, the chart of its APs and the network status.
-        app.Call("SetBindClientMacBox");
+        // Back in the window: the client list and the chart of its APs.
         app.Ui(() =>
         {
-            m.ChartControl.CustomRefresh();
-            m.NetworkStatusControl.CustomRefresh(1);
             Assert.Same(client, m.ClientComboBox.SelectedItem);
             Assert.NotNull(m.ChartControl.theChart.Series.FindByName(Ap1));
             Assert.NotNull(m.ChartControl.theChart.Series.FindByName(Ap2));
         });
-        app.ChangeServerState(RunState.OfflineStop);
 
         // A file with no reports reads none, which File › Open reports as an empty file.
-        Load(TraViewTests.WritePcap("pings.pcap", new[] { Ping(t0, IcmpV4TypeCode.EchoRequest, 3) }));
+        Assert.Equal("Empty file! ", app.OpenFile(TraViewTests.WritePcap("pings.pcap", new[] { Ping(t0, IcmpV4TypeCode.EchoRequest, 3) })));
         Assert.Equal(0, m.DataTask.RSSIReportCount);
-        app.ChangeServerState(RunState.OfflineStop);
     }
 }

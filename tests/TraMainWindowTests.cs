@@ -63,24 +63,59 @@ public class TraApp : IDisposable
     public void ChangeServerState(RunState state) => Call("ChangeServerState", state, new StringBuilder());
 
     /// <summary>
+    /// Closes a modal message box with that caption if one is open and gives back its text (null when none).
+    /// </summary>
+    string TakeMessageBox(string caption) => Ui(() =>
+    {
+        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Main && f.Text == caption && f.Modal);
+        if (box == null) return null;
+        string msg = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string;
+        box.DialogResult = DialogResult.OK;
+        return msg ?? string.Empty;
+    });
+
+    /// <summary>
     /// Waits for a modal message box with that caption, gives back its text and closes it.
     /// </summary>
-    public string CloseMessageBox(string caption, int timeoutMs = 20000)
+    public string CloseMessageBox(string caption)
     {
-        for (int waited = 0; waited < timeoutMs; waited += 100)
+        string text = null;
+        Helpers.WaitFor(() => (text = TakeMessageBox(caption)) != null);
+        return text;
+    }
+
+    /// <summary>
+    /// Waits for a visible form with that title and gives it back.
+    /// </summary>
+    public Form OpenForm(string text)
+    {
+        Form form = null;
+        Assert.True(Helpers.WaitFor(() => (form = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == text && f.Visible))) != null), text + " not shown");
+        return form;
+    }
+
+    /// <summary>
+    /// File › Open with the file chosen in its dialog; returns when the load has ended, with the text of the
+    /// warning box it showed on the way (null when none).
+    /// </summary>
+    public string OpenFile(string file)
+    {
+        CallAsync("OpenToolStripMenuItem_Click", this, EventArgs.Empty);
+        OpenForm("Open");
+        Ui(() =>
         {
-            string text = Ui(() =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Main && f.Text == caption && f.Modal);
-                if (box == null) return null;
-                string msg = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string;
-                box.DialogResult = DialogResult.OK;
-                return msg ?? string.Empty;
-            });
-            if (text != null) return text;
-            Thread.Sleep(100);
-        }
-        return null;
+            var dialog = Field<OpenFileDialog>("open_file_dialog");
+            T Part<T>(string name) => (T)typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+            Part<ComboBox>("fileNameComboBox").Text = file;
+            Part<Button>("openSaveButton").PerformClick();
+        });
+        string warning = null;
+        Assert.True(Helpers.WaitFor(() =>
+        {
+            warning = warning ?? TakeMessageBox("Warning");
+            return Ui(() => Manager.ServerState == RunState.OfflineStop);
+        }), "file not loaded");
+        return warning;
     }
 
     public void Dispose()

@@ -2,13 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.NetworkInformation;
-using System.Threading;
 using System.Windows.Forms;
 using PacketDotNet;
-using PacketDotNet.Utils;
 using TurboRoamingAnalyzer.Data;
-using TurboRoamingAnalyzer.Data.Packets;
 using TurboRoamingAnalyzer.Tasks.DeviceTask;
 using TurboRoamingAnalyzer.View;
 using TurboRoamingAnalyzer.View.WinForm;
@@ -16,7 +12,7 @@ using Xunit;
 using static TraViewTests;
 
 /// <summary>
-/// Issue 10: the Tool and Help windows, exit and the state saved on the way out.
+/// The Tool and Help windows, exit and the state saved on the way out.
 /// </summary>
 [Collection("TRA")]
 public class TraToolWindowsTests
@@ -24,31 +20,24 @@ public class TraToolWindowsTests
     readonly TraApp app;
     public TraToolWindowsTests(TraApp app) { this.app = app; }
 
-    Form OpenForm(string text)
-    {
-        WaitFor(app, () => Application.OpenForms.Cast<Form>().Any(f => f.Text == text && f.Visible));
-        return app.Ui(() => Application.OpenForms.Cast<Form>().First(f => f.Text == text && f.Visible));
-    }
-
     [Fact]
     public void NetworkStatusTablesPingResultsPerEndDevice()
     {
-        app.Ui(() => app.Field<ToolStripMenuItem>("networkStatusToolStripMenuItem").PerformClick());
-        var view = (NetworkStatusView)OpenForm("Network status");
-        var grid = F<DataGridView>(view, "statusGridView");
         DateTime t = DateTime.Today.AddHours(8);
-        var request = Ping(t, IcmpV4TypeCode.EchoRequest, 1);
-        var reply = Ping(t.AddMilliseconds(20), IcmpV4TypeCode.EchoReply, 1);
-        IcmpV4Packet Icmp(SharpPcap.RawCapture r) => Packet.ParsePacket(r.LinkLayerType, r.Data).Extract<IcmpV4Packet>();
+        Assert.Null(app.OpenFile(WritePcap("status.pcap", new[]
+        {
+            Report(t, Client, $"TS|0|{Client}|{Ap1}|40|-90"),
+            Report(t.AddSeconds(1), Client, $"TS|1|{Client}|{Ap1}|40|-90"),
+            Ping(t.AddSeconds(1.5), IcmpV4TypeCode.EchoRequest, 1),
+            Ping(t.AddSeconds(1.52), IcmpV4TypeCode.EchoReply, 1),
+            Ping(t.AddSeconds(2), IcmpV4TypeCode.EchoRequest, 2),
+        })));
+        app.Ui(() => app.Field<ToolStripMenuItem>("networkStatusToolStripMenuItem").PerformClick());
+        var view = app.OpenForm("Network status");
         app.Ui(() =>
         {
-            view.Reset();
-            view.SetNetworkStatusTable(new PingPacket(t, Icmp(reply), reply, request));
-            view.SetNetworkStatusTable(new PingPacket(t, Icmp(request), request));
-            var row = grid.Rows.Cast<DataGridViewRow>().Single();
-            Assert.Equal(new object[] { "127.0.0.9", 1, "20", (ushort)1, 1 }, row.Cells.Cast<DataGridViewCell>().Skip(1).Select(c => c.Value));
-            view.Reset();
-            Assert.Equal(0, grid.Rows.Count);
+            var row = F<DataGridView>(view, "statusGridView").Rows.Cast<DataGridViewRow>().Single();
+            Assert.Equal(new object[] { "127.0.0.9", 1, "20", (ushort)2, 1 }, row.Cells.Cast<DataGridViewCell>().Skip(1).Select(c => c.Value));
             view.Close();
             Assert.False(view.Visible);
             Assert.False(view.IsDisposed);
@@ -64,7 +53,7 @@ public class TraToolWindowsTests
         m.SetDeviceAlias(new DeviceAlias { MAC = "AA:BB:CC:00:10:01", IP = "127.0.0.1", Alias = "Loopback" });
         var item = app.Field<ToolStripMenuItem>("ToolMenuItem").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Ping tool");
         app.Ui(() => item.PerformClick());
-        var view = (PingToolView)OpenForm("Ping tool");
+        var view = (PingToolView)app.OpenForm("Ping tool");
         var start = F<Button>(view, "startPingBtn");
         var label = F<Label>(view, "packet_label");
         app.Ui(() =>
@@ -73,7 +62,7 @@ public class TraToolWindowsTests
             Assert.Contains(F<DataGridView>(view, "PingListGridView").Rows.Cast<DataGridViewRow>(), r => ((DeviceAlias)r.DataBoundItem).IP == "127.0.0.1");
             start.PerformClick();
         });
-        WaitFor(app, () => label.Text.StartsWith("Reply from 127.0.0.1"));
+        Assert.True(Helpers.WaitFor(() => app.Ui(() => label.Text.StartsWith("Reply from 127.0.0.1"))));
         app.Ui(() => start.PerformClick());
         Assert.Equal("Start", app.Ui(() => start.Text));
         m.DeviceAliasList = aliases;
@@ -88,7 +77,7 @@ public class TraToolWindowsTests
         CaptureConfig.Default.RSSIReportPort = "514";
         string dir = Path.Combine(Path.GetTempPath(), "tra-workspace");
         app.Main.BeginInvoke(new Action(() => app.Field<ToolStripMenuItem>("ToolPreferences").PerformClick()));
-        var view = OpenForm("Preferences");
+        var view = app.OpenForm("Preferences");
         app.Ui(() =>
         {
             F<NumericUpDown>(view, "portNumericUpDown").Value = 5514;
@@ -120,7 +109,7 @@ public class TraToolWindowsTests
     public void AboutShowsNameAndVersionAndUsersGuideOpensTheChm()
     {
         app.Main.BeginInvoke(new Action(() => app.Field<ToolStripMenuItem>("aboutToolStripMenuItem").PerformClick()));
-        var about = OpenForm("About");
+        var about = app.OpenForm("About");
         Assert.Equal(("Turbo Roaming Analyzer", "Version 2.0"),
             app.Ui(() => (F<Label>(about, "nameLabel").Text, F<Label>(about, "versionLabel").Text)));
         app.Ui(() => about.Close());
@@ -132,7 +121,7 @@ public class TraToolWindowsTests
         File.Delete(opened);
         Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", script);
         app.Ui(() => app.Field<ToolStripMenuItem>("usersGuideToolStripMenuItem").PerformClick());
-        for (int i = 0; i < 50 && !File.Exists(opened); i++) Thread.Sleep(100);
+        Assert.True(Helpers.WaitFor(() => File.Exists(opened)));
         string guide = File.ReadAllText(opened).Trim();
         Assert.EndsWith("/Turbo Roaming Analyzer User's Guide.chm", guide);
         Assert.True(File.Exists(guide));

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using PacketDotNet;
@@ -14,12 +12,11 @@ using PacketDotNet.Utils;
 using SharpPcap;
 using SharpPcap.LibPcap;
 using TurboRoamingAnalyzer.Data;
-using TurboRoamingAnalyzer.View;
 using TurboRoamingAnalyzer.View.WinForm;
 using Xunit;
 
 /// <summary>
-/// Issue 9: the main window's panels and View menu on a loaded capture file: two clients, the first
+/// The main window's panels and View menu on a loaded capture file: two clients, the first
 /// with aliases, roaming between two APs, an association, a disappear and pings to its address.
 /// </summary>
 [Collection("TRA")]
@@ -36,7 +33,12 @@ public class TraViewTests
         this.app = app;
         if (loadedFile == null || app.Manager.LoadFileName != Path.GetFileName(loadedFile))
         {
-            loadedFile = LoadFile(app, WritePcap("views.pcap", Frames()));
+            var m = app.Manager;
+            m.SetDeviceAlias(new DeviceAlias { MAC = Client, IP = "127.0.0.9", Alias = "Laptop" });
+            m.SetDeviceAlias(new DeviceAlias { MAC = Ap1, IP = "127.0.0.11", Alias = "AP-1" });
+            m.SetDeviceAlias(new DeviceAlias { MAC = Ap2, IP = "127.0.0.12", Alias = "AP-2" });
+            loadedFile = WritePcap("views.pcap", Frames());
+            Assert.Null(app.OpenFile(loadedFile));
         }
     }
 
@@ -88,44 +90,6 @@ public class TraViewTests
             f.Add(Ping(T0.AddSeconds(s + 0.52), IcmpV4TypeCode.EchoReply, s));
         }
         return f.OrderBy(r => r.Timeval.Date);
-    }
-
-    /// <summary>
-    /// File › Open after its dialog: the progress form's loading task, then what the menu handler
-    /// does with the result.
-    /// </summary>
-    internal static string LoadFile(TraApp app, string file)
-    {
-        var m = app.Manager;
-        m.SetDeviceAlias(new DeviceAlias { MAC = Client, IP = "127.0.0.9", Alias = "Laptop" });
-        m.SetDeviceAlias(new DeviceAlias { MAC = Ap1, IP = "127.0.0.11", Alias = "AP-1" });
-        m.SetDeviceAlias(new DeviceAlias { MAC = Ap2, IP = "127.0.0.12", Alias = "AP-2" });
-        app.ChangeServerState(RunState.OfflineStart);
-        app.Ui(() =>
-        {
-            m.ProcessForm = new ProcessForm { TaskMode = TimeConsumeTaskMode.LoadingFile };
-            m.ProcessForm.TaskParameterList.Add(new[] { file });
-            m.ProcessForm.ShowDialog(app.Main);
-            m.NetworkStatusControl.Reset();
-            m.ClearCollectionsData();
-        });
-        app.Call("SetBindClientMacBox");
-        app.Ui(() =>
-        {
-            m.ChartControl.CustomRefresh();
-            m.NetworkStatusControl.CustomRefresh(1);
-        });
-        app.ChangeServerState(RunState.OfflineStop);
-        return file;
-    }
-
-    /// <summary>
-    /// Waits for what the UI thread shows after its background work (the event log's worker).
-    /// </summary>
-    internal static void WaitFor(TraApp app, Func<bool> done)
-    {
-        for (int i = 0; i < 100 && !app.Ui(done); i++) Thread.Sleep(100);
-        Assert.True(app.Ui(done));
     }
 
     Chart TheChart => app.Manager.ChartControl.theChart;
@@ -238,7 +202,7 @@ public class TraViewTests
     public void EventLogListsExportsAndMarksTheClientsEvents()
     {
         // The filter panel's clicks may have left a list computed while a series was off.
-        WaitFor(app, () => { app.Manager.MessageControl.CalculateAppear(); return EventGrid.Rows.Count == 3; });
+        Assert.True(Helpers.WaitFor(() => app.Ui(() => { app.Manager.MessageControl.CalculateAppear(); return EventGrid.Rows.Count == 3; })));
         var events = app.Ui(() => EventGrid.Rows.Cast<DataGridViewRow>().Select(r => (MessageRecord)r.DataBoundItem).ToList());
         Assert.Equal(new[] { ("Association", T0), ("Roaming", T0.AddSeconds(6)), ("Disappear", T0.AddSeconds(12)) },
             events.Select(r => (r.EventName, r.RecordTime)));
@@ -247,10 +211,9 @@ public class TraViewTests
         // Export: the save dialog gets a file name, then the log is written as CSV.
         string csv = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
         app.Main.BeginInvoke(new Action(() => Call(app.Manager.MessageControl, "ExportButton_Click", this, EventArgs.Empty)));
-        WaitFor(app, () => Application.OpenForms.Cast<Form>().Any(x => x.Text == "Save an Event log File"));
+        Form dialog = app.OpenForm("Save an Event log File");
         app.Ui(() =>
         {
-            Form dialog = Application.OpenForms.Cast<Form>().First(x => x.Text == "Save an Event log File");
             Find<ComboBox>(dialog).First(c => c.Text == "Export_logs").Text = csv;
             Find<Button>(dialog).First(b => b.Text == "Save").PerformClick();
         });

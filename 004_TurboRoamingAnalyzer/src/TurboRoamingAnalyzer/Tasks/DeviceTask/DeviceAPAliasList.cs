@@ -55,11 +55,11 @@ namespace TurboRoamingAnalyzer.Tasks.DeviceTask
                 else
                     _manager.SetDeviceAlias(alias);
             }
-            foreach (var (parentMAC, alias) in subDevices)
+            foreach (Tuple<string, DeviceAlias> sub in subDevices)
             {
-                DeviceAlias parent = _manager.GetDeviceAlias(parentMAC.ToUpper());
+                DeviceAlias parent = _manager.GetDeviceAlias(sub.Item1.ToUpper());
                 if (parent != null)
-                    parent.SubDeviceList[alias.IP] = alias;
+                    parent.SubDeviceList[sub.Item2.IP] = sub.Item2;
             }
         }
 

@@ -3,7 +3,7 @@ namespace TurboRoamingAnalyzer.View.WinForm
     /// <summary>
     /// Display settings: panels shown, data type, threshold and chart lines. Saved per user with Save().
     /// </summary>
-    internal sealed partial class DisplayConfig : UserSettings
+    internal sealed class DisplayConfig : UserSettings
     {
         private static DisplayConfig defaultInstance = ((DisplayConfig)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new DisplayConfig())));
 

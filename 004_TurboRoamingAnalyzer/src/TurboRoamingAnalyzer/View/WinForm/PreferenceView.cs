@@ -67,11 +67,10 @@ namespace TurboRoamingAnalyzer.View.WinForm
             savePcapCheckBox.Checked = _manager.SavePcap;
             rotateByTimeRadioButton.Checked = _manager.SelectCaptureWay == 1;
             rotateBySizeRadioButton.Checked = _manager.SelectCaptureWay != 1;
-            // Sizes and times set in code may lie outside what the boxes offer, e.g. under 1 MB.
-            sizeNumericUpDown.Value = Math.Max(sizeNumericUpDown.Minimum, Math.Min(sizeNumericUpDown.Maximum, _manager.IOTask.CaptureSize / Constants.UNIT_MEGA_BYTES_TO_BYTES));
+            sizeNumericUpDown.Value = _manager.IOTask.CaptureSize / Constants.UNIT_MEGA_BYTES_TO_BYTES;
             if (_manager.IOTask.CaptureFileScaleTime != Constants.SCALE_IN_SINGLE_FILE)
             {
-                timeNumericUpDown.Value = Math.Max(timeNumericUpDown.Minimum, Math.Min(timeNumericUpDown.Maximum, _manager.IOTask.CaptureFileScaleTime / Constants.UNIT_MIN_TO_SECS));
+                timeNumericUpDown.Value = _manager.IOTask.CaptureFileScaleTime / Constants.UNIT_MIN_TO_SECS;
             }
             saveImageCheckBox.Checked = _manager.EnableSaveImage;
         }

@@ -18,7 +18,7 @@ namespace TurboRoamingAnalyzer.View.WinForm.WinChart
     /// Lists the chart's events filtered by visible range and enabled series; double-clicking a row
     /// toggles its marker on the chart.
     /// </summary>
-    public class MessageControl : UserControl
+    internal class MessageControl : UserControl
     {
         private Panel panel1;
         private Button Cleanbutton;

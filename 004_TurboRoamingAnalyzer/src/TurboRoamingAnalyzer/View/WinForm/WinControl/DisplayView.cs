@@ -195,10 +195,7 @@ namespace TurboRoamingAnalyzer.View.WinForm.WinControl
             showConnectcheckBox.Checked = DisplayConfig.Default.enableConnectLine;
             showTunnelcheckBox.Checked = DisplayConfig.Default.enableTunnelLine;
             showIperfLinecheckBox.Checked = DisplayConfig.Default.enableIperfLine;
-            // No client is chosen yet, and the roaming series follows its box on every redraw.
-            showRoamingCheckBox.CheckedChanged -= showRoamingCheckBox_CheckedChanged;
             showRoamingCheckBox.Checked = DisplayConfig.Default.enableRoamingLine;
-            showRoamingCheckBox.CheckedChanged += showRoamingCheckBox_CheckedChanged;
         }
 
         /// <summary>
