@@ -11,12 +11,12 @@ using Xunit;
 /// </summary>
 static class Helpers
 {
-    internal static bool WaitFor(Func<bool> done, int timeoutMs = 20000)
+    internal static bool WaitFor(Func<bool> done)
     {
         var sw = Stopwatch.StartNew();
         while (!done())
         {
-            if (sw.ElapsedMilliseconds > timeoutMs) return false;
+            if (sw.ElapsedMilliseconds > 20000) return false;
             Thread.Sleep(50);
         }
         return true;
