@@ -107,25 +107,18 @@ public class TraViewTests
         string[] items = { "controlSettingsToolStripMenuItem", "displayControlToolStripMenuItem", "breakTimeViewToolStripMenuItem", "messageViewToolStripMenuItem" };
         app.Ui(() =>
         {
-            foreach (var name in items) Item(name).Checked = false;
-            Assert.True(app.Field<SplitContainer>("MainSplitContainer").Panel1Collapsed);
-            Assert.False(app.Field<SplitContainer>("SecondsplitContainer").Panel1.Visible);
-            Assert.False(TheChart.ChartAreas[1].Visible);
-            Assert.False(F<Control>(app.Manager.FilterControl, "_endDeviceTable").Visible);
-            Assert.True(app.Field<SplitContainer>("CharAndMessagesplitContainer").Panel2Collapsed);
-            DisplayConfig.Default.Reload();
-            Assert.False(DisplayConfig.Default.enableControlSetting || DisplayConfig.Default.enableDisplayControl ||
-                DisplayConfig.Default.enableResponseView || DisplayConfig.Default.enableMessageView);
-
-            foreach (var name in items) Item(name).Checked = true;
-            Assert.False(app.Field<SplitContainer>("MainSplitContainer").Panel1Collapsed);
-            Assert.True(app.Field<SplitContainer>("SecondsplitContainer").Panel1.Visible);
-            Assert.True(TheChart.ChartAreas[1].Visible);
-            Assert.True(F<Control>(app.Manager.FilterControl, "_endDeviceTable").Visible);
-            Assert.False(app.Field<SplitContainer>("CharAndMessagesplitContainer").Panel2Collapsed);
-            DisplayConfig.Default.Reload();
-            Assert.True(DisplayConfig.Default.enableControlSetting && DisplayConfig.Default.enableDisplayControl &&
-                DisplayConfig.Default.enableResponseView && DisplayConfig.Default.enableMessageView);
+            foreach (bool on in new[] { false, true })
+            {
+                foreach (var name in items) Item(name).Checked = on;
+                Assert.Equal(!on, app.Field<SplitContainer>("MainSplitContainer").Panel1Collapsed);
+                Assert.Equal(on, app.Field<SplitContainer>("SecondsplitContainer").Panel1.Visible);
+                Assert.Equal(on, TheChart.ChartAreas[1].Visible);
+                Assert.Equal(on, F<Control>(app.Manager.FilterControl, "_endDeviceTable").Visible);
+                Assert.Equal(!on, app.Field<SplitContainer>("CharAndMessagesplitContainer").Panel2Collapsed);
+                DisplayConfig.Default.Reload();
+                Assert.Equal(new[] { on, on, on, on }, new[] { DisplayConfig.Default.enableControlSetting, DisplayConfig.Default.enableDisplayControl,
+                    DisplayConfig.Default.enableResponseView, DisplayConfig.Default.enableMessageView });
+            }
         });
     }
 
